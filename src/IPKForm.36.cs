@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using System.Threading;
+using System.Drawing.Imaging;
+
+using VisionCommon;
+using VisionCommon.Interface;
+using ImageLib.Models;
+using ImageLib.Shared;
+using ImageLib.CommonUtilities.DisplayFunctions;
+using ImageLib.CustomFunctions;
+using ImageLib.Filters;
+using SRMControl;
+
+using CategoryList = VisionCommon.MasterCategoryList;
+using ModuleID = VisionCommon.MasterModuleID;
+
+namespace IPK
+{
+    public partial class IPKForm : Form, IVisionModule
+    {
+        /// <summary>
+        /// Static, so one mutex is shared by every IPKForm instance for image access.
+        /// </summary>
+        private static Mutex imageMutex = new Mutex();
+    }
+}
