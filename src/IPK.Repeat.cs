@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using System.Data.SqlClient;
 
 using Euresys.Open_eVision_1_2;
-using Euresys;
 using VisionCommon;
 using VisionCommon.Interface;
 

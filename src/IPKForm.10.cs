@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Common;
 using VisionCommon;
 using VisionCommon.Interface;
-using VisionProcessing;
 using System.Linq;
 
 namespace IPK

@@ -16,22 +16,6 @@ namespace IPK
 {
     public partial class IPKForm : Form, IVisionModule
     {
-        private int OrgX = 0, OrgY = 0;  // For Zoom ROI Movement
-        private int X = 0, Y = 0;        // For Zoom ROI Movement
-
-        private SubROIResult m_SubROIResult = null;
-
-        private MIECameraWrapper m_CurrentCamera;
-        private Thread LiveThread;
-
-        private bool m_IsLive = false;
-        private float CrosshairX, CrosshairY;
-        private int SearchROIWidth, SearchROIHeight;
-        private uint channel = 0;
-        private bool m_IsGrabLinkLive = false;
-        private bool m_GrabNormal = false;
-        private bool m_GrabDualSnapMarking = false;
-        private bool m_GrabDualSnapCrack = false;
 
         public EImageBW8 bwMain
         {

@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
-using ChippingCommon.Helper;
 using System.Windows.Forms;
-using CommonVision.Helper;
-using CommonVision.ControlVariable;
-using Open_eVision_NetApi_1_2;
 using VisionCommon;
-using VisionCommon.Helpers;
-using VisionCommon.Helpers.SettingHelper;
 using VisionCommon.Interface;
 using SRMControl;
 
@@ -15,10 +9,6 @@ namespace IPK
 {
     public partial class IPKForm : Form, VisionCommon.Interface.IVisionModule
     {
-        private SRMLabel TapeCountLbl;
-        private Label CalibrationLbl;
-        private TabControl InfoTabControl;
-        private TabPage InfoPage;
 
         /// <summary>
         /// Applies the opened recipe to the inspector. Calibration is loaded first because every

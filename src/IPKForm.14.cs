@@ -11,7 +11,6 @@ namespace IPK
 {
     public partial class IPKForm : Form, VisionCommon.Interface.IVisionModule
     {
-        public EImageBW8 bwMain { get { return m_VPIPK.bwMain; } }
         /// <summary>
         /// Each ROI is detached and then attached to the current bwMain, so later measurements read
         /// the image that is loaded now. ZoomROI is rescaled first and only then reattached.
@@ -45,9 +44,7 @@ namespace IPK
             ((EBaseROI)m_VPIPK.ZoomROI).Detach();
             ((EBaseROI)m_VPIPK.ZoomROI).Attach(m_VPIPK.bwMain);
         }
-        int OrgX, OrgY;
 
-        int nTempOrgX = 0, nTempOrgY = 0, nTempWidth = 0, nTempHeight = 0;        
 
         #region UpdateParameter
         void UpdateParameter()
@@ -187,20 +184,5 @@ namespace IPK
             }
         }
         #endregion
-
-        private Label AngleLbl;
-        private Label lblChipInWidth;
-        private Label lblChipInLength;
-        private Label lblHeightResult;
-
-        private Label lblContamResult;
-        private Label lblWidthResult;
-        private Label lblCrackResult;
-
-        private Label lblDieBackResult;
-        private Label OffsetScoreLbl;
-
-        private Label lblInnerChipDepthResult;
-        private Label lblInnerChipLengthResult;
     }
 }

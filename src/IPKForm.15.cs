@@ -1,5 +1,4 @@
 using System;
-using System.Data.Common;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;

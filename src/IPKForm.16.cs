@@ -5,7 +5,6 @@ namespace IPK
 {
     public partial class IPKForm : Form, VisionCommon.Interface.IVisionModule
     {
-        private IPKIO m_IPKIO;
         private void Vision4BForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Stop live display first when the window closes.

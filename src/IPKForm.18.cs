@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using VisionCommon;
 using VisionCommon.Interface;
-using VisionCommon.VisionIO;
 using SRMControl;
 using System.Runtime.InteropServices;
 using Euresys.Open_eVision_1_2;
 using System.Drawing.Imaging;
-using CommonVision.TUBE;
 using System.IO;
 
 

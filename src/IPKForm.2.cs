@@ -12,19 +12,9 @@ using VisionCommon;
 using VisionCommon.Interface;
 
 using EuresysMultiCam.MultiCam;
-using EuresysMultiCam.MultiCam.Parameter;
-using EuresysMultiCam.MultiCam.Surface;
-using EuresysMultiCam.MultiCam.Enum.Comm;
 
-using VisionCommon.MitsubishiMotorController;
-using VisionCommon.IO;
-using SRMMotor;
-using VisionCommon.MitsubishiMotorBoard;
-using VisionCommon.LightSource;
 using Common;
 using ChippingCommon;
-using VisionCommon.NavitarSDK;
-using VisionCommon.OnScreenMeasure;
 namespace IPK
 {
     /// <summary>
@@ -153,7 +143,6 @@ namespace IPK
         PointF pfTemp = new PointF();
         #endregion region
 
-        public EImageBW8 bwMain => m_VPIPK.bwMain;
 
         #region For Inspection Result and Inspect process
         EFoundPattern[] m_FoundPattern = new EFoundPattern[10];

@@ -6,11 +6,9 @@ using System.Drawing.Drawing2D;
 
 using Euresys.Open_eVision_1_2;
 
-using EuresysMultiCam;
 using VisionCommon;
 using VisionCommon.Interface;
 using VisionCommon.Learn;
-using VisionCommon.Inspection;
 
 namespace IPK
 {

@@ -8,11 +8,9 @@ using Euresys.Open_eVision_1_2;
 using SRMControl;
 using VisionCommon;
 using VisionCommon.Interface;
-using VisionCommon.Barcode;
 using VisionCommon.SubROI;
 
 using ChippingCommon;
-using EuresysMultiCam;
 
 namespace IPK
 {

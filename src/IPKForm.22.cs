@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using VisionCommon;
 using System.Windows.Forms;
 using VisionCommon.Interface;
-using SELNEZOControl;
 
 namespace IPK
 {
@@ -91,7 +90,6 @@ namespace IPK
             }
         }
        
-        public Euresys.Open_eVision_1_2.EImageBW8 bwMain { get; }
 
         private void btnSaveSettings_Click(object sender, EventArgs e)
         {
@@ -103,7 +101,7 @@ namespace IPK
         {
             if (SMMain.IsProductionMode == false)
             {
-                m_TemplateForm = new IPKTemplateForm();
+                m_TemplateForm = new IPKMarkForm();
                 m_TemplateForm.ShowDialog(this);
 
                 // The template dialog sets this flag when the template changes; it is cleared

@@ -9,17 +9,12 @@ using System.Net.Sockets;
 using System.Linq;
 
 using Microsoft.Win32;
-using ExtendedArea;
 
-using Euresys.MultiCam;
 using Euresys.Open_eVision_1_2;
-using VisionProcessing;
 using VisionCommon;
 using VisionCommon.Interface;
 using VisionCommon.SubROI;
-using VisionCommon.VisionIO.IPK;
 
-using MotionX;
 
 namespace IPK
 {

@@ -5,9 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Euresys.Open_eVision_1_2;
 using VisionCommon.Interface;
-using IPKOpenCV;
 
-using IPKUIComponent;
 using Navitar;
 using System.Media;
 using VisionCommon;

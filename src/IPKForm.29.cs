@@ -3,14 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Euresys.Open_eVision_1_2;
-using Euresys.Open_eVision_1_2.Toolkit.Edge;
-using Euresys.Open_eVision_1_2.Toolkit.Fit;
 
 //Common
 using VisionCommon;
 
 //SELNEZO
-using SELNEZOControl;
 
 //Machine
 

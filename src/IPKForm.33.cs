@@ -6,8 +6,6 @@ using Euresys.Open_eVision_1_2;
 using Common;
 using VisionCommon;
 using VisionCommon.Interface;
-using VisionCommon.uEyeCamera;
-using VisionCommon.uEyeCameraSDK;
 using SRMControl;
 using System.Collections.Concurrent;
 using ChippingCommon;

@@ -15,11 +15,8 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using VisionCommon;
-using VisionCommon.Constructs;
 using VisionCommon.Interface;
-using VisionCommon.Search;
 using VisionCommon.Learn;
-using VisionCommon.Result;
 using ChippingCommon;
 using Common;
 

@@ -4,15 +4,8 @@ using System.Drawing.Imaging;
 
 using VisionCommon;
 using VisionCommon.Interface;
-using ImageLib.Models;
-using ImageLib.Shared;
-using ImageLib.CommonUtilities.DisplayFunctions;
-using ImageLib.CustomFunctions;
-using ImageLib.Filters;
 using SRMControl;
 
-using CategoryList = VisionCommon.MasterCategoryList;
-using ModuleID = VisionCommon.MasterModuleID;
 
 namespace IPK
 {

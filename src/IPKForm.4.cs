@@ -5,13 +5,10 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Threading;
 
-using GrabLink;
 using Euresys.Open_eVision_1_2;
 using Common;
 
-using EuresysMultiCam;
 using VisionCommon;
-using VisionCommon.CommonFunction;
 using ChippingCommon;
 using VisionCommon.Interface;
 

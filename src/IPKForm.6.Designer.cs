@@ -5,20 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using VisionCommon;
-using VisionCommon.MatroxEvision;
 
-using SN;
-using LibImaging;
 
-using MachineCNLS;
-using VisionCommon.ImageAcquire;
 
 using Euresys.Open_eVision_1_2;
-using Chipping;
-using SainltVSEControl;
-using AMSEL;
-using LibMatroxEvision;
-using GUIBasicControl;
 using VisionCommon.Interface;
 using ChippingCommon;
 using SRMControl;

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using Euresys.Open_eVision_1_2;
 using VisionCommon;
 using VisionCommon.Interface;
-using VisionCommon.Base;
-using VisionCommon.Modules;
-using Chipping;
-using VisionCommon.ReceipeFileHandling;
 
 #endregion
 namespace IPK

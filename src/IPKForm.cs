@@ -246,7 +246,7 @@ namespace IPK
 
 		private SubROISettingForm m_SubROISettingForm;
 
-		private IPKTemplateForm m_TemplateForm;
+		private IPKMarkForm m_TemplateForm;
 
 		private float MaxScore;
 

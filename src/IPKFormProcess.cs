@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using Euresys.Open_eVision_1_2;
 using System.IO;   // For File
 using VisionCommon.Interface;
-using VisionCommon.Common;
 using Common;
-using VisionCommon.SMControl;
 using System.Drawing;
-using VisionProcessingIPK;
 using VisionCommon;
-using Common.Controls;
 namespace IPK
 {
     public partial class IPKForm : Form, IVisionModule

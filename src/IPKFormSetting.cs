@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using VisionCommon;
-using Open_eVision_1_2;
 using VisionCommon.Interface;
 using SRMControl;
 using ChippingCommon;
-using System.Configuration;
-using VisionCommon.ProductInformation;
 
 namespace IPK
 {
