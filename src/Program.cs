@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Common;
+using VisionCommon;
+
+namespace IPK
+{
+    // ==============================================
+    // The start: plays the host program's part, which
+    // sets the shared values, creates the module and runs it
+    // ==============================================
+    public static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            IPKForm form = CreateModule();
+            form.FormClosed += (sender, e) => Stop(form);
+            Application.Run(form);
+        }
+
+        // What the host sets before it creates the module
+        public static IPKForm CreateModule()
+        {
+            SMMain.IsIPKVisionON = true;
+            SMMain.CanOfflineTest = SMMain.CanCalibrate = SMMain.CanGrabLive = true;
+            SMMain.ExitThread = false;
+            SMMain.hptIPKThread = new HiPerfTimer();
+            SMMain.AllVisionPicBoxWidth = 580;
+            SMMain.r_Recipe = "Default";
+            SMIPK.CameraResolutionWidth = SMIPK.tempCameraResolutionWidth = 640;
+            SMIPK.CameraResolutionHeight = SMIPK.tempCameraResolutionHeight = 480;
+            SMIPK.Template = new TemplateInfo[5];
+            SMIPK.TemplateCount = 4;
+            SMIPK.InspectionTemplate = new List<int>();
+            SMIPK.r_ImageCounter = new string[0];
+            // The folder of images for Manual and Autorun
+            string imageDir = Environment.GetEnvironmentVariable("IPK_IMAGE_DIR");
+            SMIPK.DirectoryPath = string.IsNullOrEmpty(imageDir) ? string.Empty : Path.GetFullPath(imageDir) + @"\";
+            return new IPKForm();
+        }
+
+        // What the host does when the module closes
+        public static void Stop(IPKForm form)
+        {
+            SMMain.ExitThread = true;
+            form.CloseSocket();
+        }
+    }
+}

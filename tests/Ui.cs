@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace IPK.Tests
+{
+    // One UI thread with a message loop for every test, as the program has. Message boxes are
+    // answered OK; a dialog that a test expects is handed to the test's action, then closed.
+    public static class Ui
+    {
+        static Control marshal;
+        static readonly Dictionary<Type, Action<Form>> dialogs = new Dictionary<Type, Action<Form>>();
+        public static readonly List<string> Messages = new List<string>();
+
+        static Ui()
+        {
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) => AnswerDialogs();
+                timer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        static void AnswerDialogs()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (!form.Modal) continue;
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add(form.Text);
+                    form.DialogResult = DialogResult.OK;
+                    return;
+                }
+                Action<Form> action;
+                lock (dialogs)
+                {
+                    if (!dialogs.TryGetValue(form.GetType(), out action)) continue;
+                    dialogs.Remove(form.GetType());
+                }
+                action(form);
+                if (form.Visible) form.Close();
+                return;
+            }
+        }
+
+        public static void OnDialog<T>(Action<T> action) where T : Form
+        {
+            lock (dialogs) dialogs[typeof(T)] = form => action((T)form);
+        }
+
+        public static T Run<T>(Func<T> f) { return (T)marshal.Invoke(f); }
+        public static void Run(Action a) { marshal.Invoke(a); }
+
+        // Waits, with the UI thread running, until the condition holds
+        public static bool WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
+            {
+                if (Run(condition)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Run(() => Find<Button>(parent, name).PerformClick());
+        }
+    }
+}
