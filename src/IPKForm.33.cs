@@ -1321,7 +1321,7 @@ namespace IPK
                                 // switch, so the light does not move, and the branch at 1157
                                 // clears the flag again. As a result each position gets at most
                                 // one extra pass.
-                                EasyImage.PixelAverage(m_VPIPK.ROIOrientation, ref GrayPixelCount);
+                                EasyImage.PixelAverage(m_VPIPK.ROIOrientation, out GrayPixelCount);
                                 if (GrayPixelCount > 100)
                                 {
                                     IsStartDarkCount = true;

@@ -1329,8 +1329,8 @@ namespace IPK
                                         int DifferentOrg_X, DifferentOrg_Y, DifferentEnd_X, DifferentEnd_Y;
                                         for (int n = 0; n < SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.NumTexts; n++)
                                         {
-                                            SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out OrgX, out OrgY, -1, -1);
-                                            SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out EndX, out EndY, 1, 1);
+                                            SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref OrgX, ref OrgY, -1, -1);
+                                            SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref EndX, ref EndY, 1, 1);
                                             // Margins from each edge of the orientation ROI to the
                                             // text box, in pixels. They are scaled by
                                             // PixelHeight_um on both axes. A margin below
@@ -1366,8 +1366,8 @@ namespace IPK
                                     int DifferentX, DifferentY;
                                     for (int n = 0; n < SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.NumTexts; n++)
                                     {
-                                        SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out OrgX, out OrgY, -1, -1);
-                                        SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out EndX, out EndY, 1, 1);
+                                        SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref OrgX, ref OrgY, -1, -1);
+                                        SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref EndX, ref EndY, 1, 1);
                                         DifferentX = 0;
                                         DifferentY = 0;
                                         // Offset of the text centre from the ROI origin, compared
@@ -1620,8 +1620,8 @@ namespace IPK
                                 int DifferentOrg_X, DifferentOrg_Y, DifferentEnd_X, DifferentEnd_Y;
                                 for (int n = 0; n < SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.NumTexts; n++)
                                 {
-                                    SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out OrgX, out OrgY, -1, -1);
-                                    SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out EndX, out EndY, 1, 1);
+                                    SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref OrgX, ref OrgY, -1, -1);
+                                    SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref EndX, ref EndY, 1, 1);
                                     DifferentOrg_X = OrgX - m_VPIPK.ROIOrientation.OrgX;
                                     DifferentOrg_Y = OrgY - m_VPIPK.ROIOrientation.OrgY;
                                     DifferentEnd_X = (m_VPIPK.ROIOrientation.OrgX + m_VPIPK.ROIOrientation.Width) - EndX;
@@ -1652,8 +1652,8 @@ namespace IPK
                             int DifferentX, DifferentY;
                             for (int n = 0; n < SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.NumTexts; n++)
                             {
-                                SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out OrgX, out OrgY, -1, -1);
-                                SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, out EndX, out EndY, 1, 1);
+                                SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref OrgX, ref OrgY, -1, -1);
+                                SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref EndX, ref EndY, 1, 1);
                                 DifferentX = 0;
                                 DifferentY = 0;
                                 DifferentX = Math.Abs(SMIPK.m_DifferentX - (((OrgX + EndX) / 2) - m_VPIPK.ROIOrientation.OrgX));
