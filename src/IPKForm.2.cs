@@ -15,6 +15,7 @@ using EuresysMultiCam.MultiCam;
 
 using Common;
 using ChippingCommon;
+using VisionCommon.NavitarSDK;
 namespace IPK
 {
     /// <summary>

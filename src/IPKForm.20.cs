@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using Euresys.Open_eVision_1_2;
+using MultiCam = EuresysMultiCam.MultiCam;
 
 using VisionCommon;
 using VisionCommon.Interface;

@@ -7,6 +7,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
+using VisionCommon.MitsubishiMotorController;
 using SRMControl;
 
 namespace IPK

@@ -7,6 +7,7 @@ using System.Threading;
 
 using Euresys.Open_eVision_1_2;
 using Common;
+using MultiCam = EuresysMultiCam.MultiCam;
 
 using VisionCommon;
 using ChippingCommon;

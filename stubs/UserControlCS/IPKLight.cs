@@ -1,5 +1,6 @@
-// Stand-in for the UserControlCS light controller panel: a plain stand-in for the light device.
+// Stand-in for the UserControlCS light controller panel's light choice: which of the module's two
+// lights (coaxial, blue ring) a lighting setting applies to.
 namespace UserControlCS
 {
-    public partial class IPKLight { }
+    public enum IPKLight { Coaxial, BluRing, Both }
 }
