@@ -22,83 +22,91 @@ namespace IPK
         /// </summary>
         private void UpdateTimer_Tick(object sender, EventArgs e)
         {
-            // A finished inspection shows its verdict and values, and its overlays are redrawn
-            // below with the image.
-            if (m_IsUpdateProcess)
+            // A failure is only logged, so the loop keeps serving the next flags.
+            try
             {
-                m_IsUpdateProcess = false;
-                DisplayResult();
-                SMIPK.IsUpdateUI = true;
-            }
-
-            if (SMIPK.IsUpdateUI)
-            {
-                SMIPK.IsUpdateUI = false;
-
-                if (SMIPK.IsCalibrationMode)
+                // A finished inspection shows its verdict and values, and its overlays are redrawn
+                // below with the image.
+                if (m_IsUpdateProcess)
                 {
-                    // Calibration shows the thresholded image with the dot and search ROIs, or the
-                    // two circle gauges, plus the pitch grid once a verification has built it.
-                    if (ShowCircleGaugeChkBox.Checked)
-                        m_VPIPK.RedrawCircleGauge(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    m_IsUpdateProcess = false;
+                    DisplayResult();
+                    SMIPK.IsUpdateUI = true;
+                }
+
+                if (SMIPK.IsUpdateUI)
+                {
+                    SMIPK.IsUpdateUI = false;
+
+                    if (SMIPK.IsCalibrationMode)
+                    {
+                        // Calibration shows the thresholded image with the dot and search ROIs, or the
+                        // two circle gauges, plus the pitch grid once a verification has built it.
+                        if (ShowCircleGaugeChkBox.Checked)
+                            m_VPIPK.RedrawCircleGauge(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                        else
+                            m_VPIPK.RedrawCalib(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+
+                        if (m_IsShowCalPitchGrid)
+                            m_VPIPK.RedrawPitch(m_gRedraw, true, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    }
+                    else if (IsShow1stSnap)
+                    {
+                        m_VPIPK.Redraw1stSnap(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    }
                     else
-                        m_VPIPK.RedrawCalib(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    {
+                        // Current image with its ROIs, then the match result on top.
+                        Redraw();
+                        m_VPIPK.RedrawMatchInfo(m_gRedraw);
+                    }
 
-                    if (m_IsShowCalPitchGrid)
-                        m_VPIPK.RedrawPitch(m_gRedraw, true, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    // On-screen measure marks are drawn last, so the repaint does not wipe them.
+                    if (OSM_SMemory.IsGettingPoints || OSM_SMemory.IsFinishGetPoints)
+                        RedrawOSM();
+                    if (OSM_SMemory.pfconstruct.Count > 0)
+                        RedrawOSM_Polygon();
                 }
-                else if (IsShow1stSnap)
+
+                // LoadTemplate and the learn/template dialogs only flag the thumbnails.
+                if (IsRefreshTemplate)
                 {
-                    m_VPIPK.Redraw1stSnap(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    IsRefreshTemplate = false;
+                    SetTemplatePictureBox();
                 }
-                else
+
+                // Grab follows live: disabled while live runs, enabled again when it stops. Production
+                // mode keeps its own toolbar state.
+                if (!SMMain.IsProductionMode)
+                    GrabTSbtn.Enabled = m_IsEnableGrabBtn;
+
+                // Stop, or the end of the autorun folder, gives the buttons back that Autorun disabled.
+                if (SMIPK.IsStopAutorun)
                 {
-                    // Current image with its ROIs, then the match result on top.
-                    Redraw();
-                    m_VPIPK.RedrawMatchInfo(m_gRedraw);
+                    SMIPK.IsStopAutorun = false;
+                    AutorunTSBtn.Enabled = ManualTSBtn.Enabled = true;
+                    StopTSBtn.Enabled = false;
                 }
 
-                // On-screen measure marks are drawn last, so the repaint does not wipe them.
-                if (OSM_SMemory.IsGettingPoints || OSM_SMemory.IsFinishGetPoints)
-                    RedrawOSM();
-                if (OSM_SMemory.pfconstruct.Count > 0)
-                    RedrawOSM_Polygon();
-            }
-
-            // LoadTemplate and the learn/template dialogs only flag the thumbnails.
-            if (IsRefreshTemplate)
-            {
-                IsRefreshTemplate = false;
-                SetTemplatePictureBox();
-            }
-
-            // Grab follows live: disabled while live runs, enabled again when it stops. Production
-            // mode keeps its own toolbar state.
-            if (!SMMain.IsProductionMode)
-                GrabTSbtn.Enabled = m_IsEnableGrabBtn;
-
-            // Stop, or the end of the autorun folder, gives the buttons back that Autorun disabled.
-            if (SMIPK.IsStopAutorun)
-            {
-                SMIPK.IsStopAutorun = false;
-                AutorunTSBtn.Enabled = ManualTSBtn.Enabled = true;
-                StopTSBtn.Enabled = false;
-            }
-
-            // The image counters are stored as comma-separated strings, read back at start-up
-            // into SMIPK.r_ImageCounter (and the retry/reinspect ones for GARRITOR).
-            if (IsUpdateImageCounterRegistry)
-            {
-                IsUpdateImageCounterRegistry = false;
-                CombineImageCounter = string.Join(",", m_ImageSaveCounters);
-                RegistryFile.WriteRegistryString("IPK", "ImageCounter", CombineImageCounter);
-                if (SMMain.CustomerCode == "GARRITOR")
+                // The image counters are stored as comma-separated strings, read back at start-up
+                // into SMIPK.r_ImageCounter (and the retry/reinspect ones for GARRITOR).
+                if (IsUpdateImageCounterRegistry)
                 {
-                    TotalRetryImageCounter = string.Join(",", m_RetryImageCounters);
-                    TotalReinspectImageCounter = string.Join(",", m_ReinspectImageCounters);
-                    RegistryFile.WriteRegistryString("IPK", "RetryImageCounter", TotalRetryImageCounter);
-                    RegistryFile.WriteRegistryString("IPK", "ReinspectImageCounter", TotalReinspectImageCounter);
+                    IsUpdateImageCounterRegistry = false;
+                    CombineImageCounter = string.Join(",", m_ImageSaveCounters);
+                    RegistryFile.WriteRegistryString("IPK", "ImageCounter", CombineImageCounter);
+                    if (SMMain.CustomerCode == "GARRITOR")
+                    {
+                        TotalRetryImageCounter = string.Join(",", m_RetryImageCounters);
+                        TotalReinspectImageCounter = string.Join(",", m_ReinspectImageCounters);
+                        RegistryFile.WriteRegistryString("IPK", "RetryImageCounter", TotalRetryImageCounter);
+                        RegistryFile.WriteRegistryString("IPK", "ReinspectImageCounter", TotalReinspectImageCounter);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                SMMain.SendDebugMsg(SMIPK.VisionCodeName + " Update UI : " + ex.ToString());
             }
         }
 
@@ -297,7 +305,7 @@ namespace IPK
                 SMIPK.BlackContamThresholdingCompensation = float.Parse(txbBlackContamComp.Text);
                 SMIPK.WhiteContamThresholdingCompensation = float.Parse(txbWhiteContamComp.Text);
 
-                SMIPK.Template[SMIPK.TemplateNo].PixelSensitivity = float.Parse(PixelSensTxtBox.Text);
+                SMIPK.Template[SMIPK.TemplateNo].PixelSensitivity = int.Parse(PixelSensTxtBox.Text);
                 SMIPK.Template[SMIPK.TemplateNo].ContamThreshold = int.Parse(txbBlackContamThreshold.Text);
 
                 SMIPK.Template[SMIPK.TemplateNo].MinChipAreaValue = float.Parse(txbMinChipArea.Text);
