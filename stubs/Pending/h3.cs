@@ -2,6 +2,7 @@
 // signatures the owners use; to be folded into (or replaced by) the owners' parts at merge.
 using System;
 using System.Drawing;
+using Euresys.Open_eVision_1_2;
 
 namespace Euresys.Open_eVision_1_2
 {
@@ -70,8 +71,8 @@ namespace VisionCommon
     public enum EDieSide { Left, Top, Right, Bottom }
     public static partial class SMPath
     {
-        public static partial class Main { public static string RecipePath; }
+        public static partial class Main { public static string LogPath; }
     }
     // h7
-    public partial class TemplateInfo { }
+    public partial class TemplateInfo { public EMatcher OrientationMatcher; }
 }
