@@ -4,22 +4,6 @@ using Euresys.Open_eVision_1_2;
 
 namespace VisionCommon
 {
-    public partial class VisionProcess
-    {
-        public EImageBW8 bwMain, bwMain2nd, bwCalibration, bwRotated, bwRotated2nd, bwAdhesive, bwBinary,
-            bwContam_Thresholding, bwExtraMark, bwMain5S, bwMain5SBL, bwMain5STR;
-        public EROIBW8 SearchROI, TrainROI, ZoomROI, CrosshairROI, CalibrationSearchROI, ROIOrientation;
-        public EDragHandle SearchROIHandler, TrainROIHandler, ZoomROIHandler, CrossHairROIHandler,
-            CalibrationSearchROIHandler, CalibrationCircleGaugeHandle1, CalibrationCircleGaugeHandle2;
-        public ECircleGauge CalibrationCircleGauge1, CalibrationCircleGauge2;
-        public EMatcher EmptyMatcher, PatternMatcher;
-        public ERectangleGauge RectGauge, MarkRectGauge;
-        public EOCV MarkingInspect;
-        public EOCR OCRModel;
-        public EPatternFinder EPatternFinder;
-        public EWorldShape PitchWorldShape;
-    }
-
     public static partial class SMIPK
     {
         public static TemplateInfo[] Template;

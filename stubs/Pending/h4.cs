@@ -16,6 +16,5 @@ namespace VisionCommon
 {
     // h1's enums (enums cannot be partial): empty here so the device stand-ins compile; drop these
     // two lines at merge in favour of h1's full enums.
-    public enum VisionCode { }
     public enum LightSourceCode { }
 }
