@@ -1,0 +1,59 @@
+// Pending parts that h7's stubs need from types other helpers own (h1: SMIPK, SMMain, SMPath,
+// VisionCode; h2: Euresys types; h3: VisionProcess). To be folded into the owners' parts at merge.
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace VisionCommon
+{
+    public static partial class SMIPK
+    {
+        public static TemplateInfo[] Template;
+        public static int TemplateNo;
+        public static int StepsMotorizeLED;
+        public static int CameraResolutionWidth;
+        public static int CameraResolutionHeight;
+        public static int tempCameraResolutionWidth;
+        public static int tempCameraResolutionHeight;
+    }
+
+    public static partial class SMMain
+    {
+        public static string r_Recipe = "";
+    }
+
+    public static partial class SMPath
+    {
+        public static partial class Main
+        {
+            public static string RecipePath = "";
+            // The folder of the logs under the data folder, ending with a separator.
+            public static string LogPath = "";
+        }
+    }
+
+    public enum VisionCode { IPK, IPKX, CHIPPING, InPocket }
+
+    public partial class VisionProcess
+    {
+        public PointF CrosshairPoint;
+    }
+}
+
+namespace Euresys.Open_eVision_1_2
+{
+    public partial class EImageBW8
+    {
+        public int Width;
+        public int Height;
+        public void Save(string path) { }
+    }
+    public partial class EROIBW8
+    {
+        public void Attach(EImageBW8 parent) { }
+        public void SetPlacement(int x, int y, int w, int h) { }
+    }
+    public partial class EMatcher { public void Load(string path) { } }
+    public partial class EPatternFinder { public void Load(string path) { } }
+    public partial class ERectangleGauge { public void Load(string path) { } }
+    public partial class EOCV { public void Load(string path) { } }
+}
