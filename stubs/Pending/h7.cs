@@ -1,6 +1,5 @@
 // Pending parts that h7's stubs need from types other helpers own (h1: SMIPK, SMMain, SMPath,
 // VisionCode; h2: Euresys types; h3: VisionProcess). To be folded into the owners' parts at merge.
-using System.Collections.Generic;
 using System.Drawing;
 
 namespace VisionCommon
@@ -8,10 +7,7 @@ namespace VisionCommon
     public static partial class SMIPK
     {
         public static TemplateInfo[] Template;
-        public static int TemplateNo;
         public static int StepsMotorizeLED;
-        public static int CameraResolutionWidth;
-        public static int CameraResolutionHeight;
         public static int tempCameraResolutionWidth;
         public static int tempCameraResolutionHeight;
     }
@@ -19,6 +15,7 @@ namespace VisionCommon
     public static partial class SMMain
     {
         public static string r_Recipe = "";
+        public static bool IsWriteTimerLog;
     }
 
     public static partial class SMPath
@@ -26,8 +23,9 @@ namespace VisionCommon
         public static partial class Main
         {
             public static string RecipePath = "";
-            // The folder of the logs under the data folder, ending with a separator.
-            public static string LogPath = "";
+            // The folder of the logs under the data folder, ending with a separator (beside the
+            // recipe folder here; SMPath's owner may name the data folder directly).
+            public static string LogPath { get { return RecipePath + "..\\Log\\"; } }
         }
     }
 
@@ -43,8 +41,6 @@ namespace Euresys.Open_eVision_1_2
 {
     public partial class EImageBW8
     {
-        public int Width;
-        public int Height;
         public void Save(string path) { }
     }
     public partial class EROIBW8

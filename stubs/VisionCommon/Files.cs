@@ -217,9 +217,9 @@ namespace VisionCommon
             string path = RecipeFilePath(name);
             XElement root = File.Exists(path) ? XDocument.Load(path).Root : new XElement("Recipe");
 
-            XElement shared = Child(root, "SMIPK", null);
             foreach (string member in smipkNames)
             {
+                XElement shared = Child(root, "SMIPK", null);
                 Type type = SharedType(member);
                 if (type != null)
                 {
@@ -434,8 +434,9 @@ namespace VisionCommon
             }
         }
 
-        // Reads back what the module stored: the crosshair, the resolution it was stored at, and
-        // the motorized light's step. Values never stored are left as they are.
+        // Reads back what the module stored: the crosshair, the resolution the crosshair refers to
+        // (the resolution that positions are scaled from when it changes), and the motorized
+        // light's step. Values never stored are left as they are.
         public static void ReadIPKRegistry(ref VisionProcess vision)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ProgramKey + "\\IPK"))
@@ -452,8 +453,8 @@ namespace VisionCommon
                 object width = key.GetValue("ResolutionX"), height = key.GetValue("ResolutionY");
                 if (width != null && height != null)
                 {
-                    SMIPK.CameraResolutionWidth = SMIPK.tempCameraResolutionWidth = (int)width;
-                    SMIPK.CameraResolutionHeight = SMIPK.tempCameraResolutionHeight = (int)height;
+                    SMIPK.tempCameraResolutionWidth = (int)width;
+                    SMIPK.tempCameraResolutionHeight = (int)height;
                 }
                 object steps = key.GetValue("StepsMotorizeLED");
                 if (steps != null)

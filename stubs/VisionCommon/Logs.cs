@@ -35,11 +35,15 @@ namespace VisionCommon
         }
     }
 
-    // How long a step took, in milliseconds.
+    // How long a step took, in milliseconds; written while SMMain.IsWriteTimerLog is on.
     public static partial class TimerLog
     {
         public static void Append(string step, double duration_ms)
         {
+            if (!SMMain.IsWriteTimerLog)
+            {
+                return;
+            }
             LogFile.AppendLine("Timer.log", step, duration_ms.ToString("0.000", CultureInfo.InvariantCulture));
         }
     }

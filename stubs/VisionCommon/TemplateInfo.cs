@@ -90,7 +90,7 @@ namespace VisionCommon
         // [text, character, index]; all zero until a mark recipe is read.
         public float[,] MarkingTextDefaultTolerance = new float[MaxTexts, ToleranceCount];
         public float[,,] MarkingCharDefaultTolerance = new float[MaxTexts, MaxChars, ToleranceCount];
-        public const int MaxTexts = 10, MaxChars = 100, ToleranceCount = 10;
+        public const int MaxTexts = 4, MaxChars = 32, ToleranceCount = 10;
 
         // Learned files
         public EMatcher PatternMatcher = new EMatcher();
@@ -145,7 +145,7 @@ namespace VisionCommon
         }
 
         // The picture of the learned template that the form shows; read into memory so the file
-        // stays free for the next learn. The flag is not used by the callers' files.
+        // stays free for the next learn.
         public void LoadLearnImage(string path, bool flag)
         {
             if (LearnImage != null)
