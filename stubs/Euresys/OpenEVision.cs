@@ -93,7 +93,10 @@ namespace Euresys.Open_eVision_1_2
     }
 
     /// <summary>Pattern finder of a licensed option that stays off (IsLicenseContainEasyFind is false): only held.</summary>
-    public partial class EPatternFinder { }
+    public partial class EPatternFinder
+    {
+        public void Load(string path) { }
+    }
 
     /// <summary>Character-recognition model: only loaded from its file and held.</summary>
     public partial class EOCR

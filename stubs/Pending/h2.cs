@@ -8,12 +8,4 @@ namespace VisionCommon
     {
         public static TemplateInfo[] Template;
     }
-
-    public partial class TemplateInfo
-    {
-        public EMatcher PatternMatcher;
-        public ERectangleGauge RectGauge, MarkRectGauge;
-        public EOCV MarkingInspect;
-        public EPatternFinder EPatternFinder;
-    }
 }

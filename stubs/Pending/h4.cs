@@ -4,16 +4,6 @@ using System.Drawing;
 
 namespace VisionCommon
 {
-    // h7: the on-screen measure state; MeasureForm reads the drawn polygons and the pixel size.
-    public static partial class OSM_SMemory
-    {
-        public static List<PointF[]> pfpolygon = new List<PointF[]>();
-        public static SizeF PixelSize;
-    }
-}
-
-namespace VisionCommon
-{
     // h1's enums (enums cannot be partial): empty here so the device stand-ins compile; drop these
     // two lines at merge in favour of h1's full enums.
     public enum LightSourceCode { }

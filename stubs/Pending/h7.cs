@@ -6,7 +6,6 @@ namespace VisionCommon
 {
     public static partial class SMIPK
     {
-        public static TemplateInfo[] Template;
         public static int StepsMotorizeLED;
         public static int tempCameraResolutionWidth;
         public static int tempCameraResolutionHeight;
@@ -31,25 +30,5 @@ namespace VisionCommon
 
     public enum VisionCode { IPK, IPKX, CHIPPING, InPocket }
 
-    public partial class VisionProcess
-    {
-        public PointF CrosshairPoint;
-    }
 }
 
-namespace Euresys.Open_eVision_1_2
-{
-    public partial class EImageBW8
-    {
-        public void Save(string path) { }
-    }
-    public partial class EROIBW8
-    {
-        public void Attach(EImageBW8 parent) { }
-        public void SetPlacement(int x, int y, int w, int h) { }
-    }
-    public partial class EMatcher { public void Load(string path) { } }
-    public partial class EPatternFinder { public void Load(string path) { } }
-    public partial class ERectangleGauge { public void Load(string path) { } }
-    public partial class EOCV { public void Load(string path) { } }
-}
