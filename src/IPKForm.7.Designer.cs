@@ -1085,7 +1085,7 @@ namespace IPK
             this.WhiteChipThresholdLbl.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.WhiteChipThresholdLbl.Location = new System.Drawing.Point(11, 69);
             this.WhiteChipThresholdLbl.Name = "WhiteChipThresholdLbl";
-            this.WhiteChipThresholdLbl.Size = new System.Drawing.Size(148, 16);
+            this.WhiteChipThresholdLbl.Size = new System.Drawing.Size(146, 16);
             this.WhiteChipThresholdLbl.TabIndex = 1;
             this.WhiteChipThresholdLbl.Text = "White Chip In Threshold";
             // 
