@@ -674,18 +674,20 @@ namespace IPK
             this.lblSettingTemplateNo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblSettingTemplateNo.Location = new System.Drawing.Point(6, 34);
             this.lblSettingTemplateNo.Name = "lblSettingTemplateNo";
-            this.lblSettingTemplateNo.Size = new System.Drawing.Size(240, 22);
+            this.lblSettingTemplateNo.Size = new System.Drawing.Size(249, 30);
             this.lblSettingTemplateNo.TabIndex = 2;
             this.lblSettingTemplateNo.Text = "Template 1";
+            this.lblSettingTemplateNo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label27
             // 
             this.label27.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label27.Location = new System.Drawing.Point(6, 8);
+            this.label27.Location = new System.Drawing.Point(6, 0);
             this.label27.Name = "label27";
-            this.label27.Size = new System.Drawing.Size(240, 22);
+            this.label27.Size = new System.Drawing.Size(249, 34);
             this.label27.TabIndex = 3;
             this.label27.Text = "Setting";
+            this.label27.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // ChipPanel
             // 
@@ -937,9 +939,9 @@ namespace IPK
             this.gbChipROI.Controls.Add(this.label15);
             this.gbChipROI.Controls.Add(this.txbChipROILeft);
             this.gbChipROI.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.gbChipROI.Location = new System.Drawing.Point(6, 340);
+            this.gbChipROI.Location = new System.Drawing.Point(0, 338);
             this.gbChipROI.Name = "gbChipROI";
-            this.gbChipROI.Size = new System.Drawing.Size(228, 86);
+            this.gbChipROI.Size = new System.Drawing.Size(240, 88);
             this.gbChipROI.TabIndex = 0;
             this.gbChipROI.TabStop = false;
             this.gbChipROI.Text = "     Chip ROI Compensation";
