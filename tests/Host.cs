@@ -1,0 +1,47 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using VisionCommon;
+
+namespace IPK.Tests
+{
+    // The settings of a test run: a scratch data folder, registry and image folder, set once
+    // before the stand-ins read them. Images are made here.
+    public static class Host
+    {
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "ipk-tests-" + Guid.NewGuid().ToString("N"));
+        public static readonly string ImageDir = Path.Combine(Root, "images");
+        public static readonly string CameraImage = Path.Combine(Root, "camera.bmp");
+
+        static Host()
+        {
+            Directory.CreateDirectory(ImageDir);
+            Environment.SetEnvironmentVariable("IPK_DATA", Path.Combine(Root, "data"));
+            Environment.SetEnvironmentVariable("HOME", Root);
+            Environment.SetEnvironmentVariable("IPK_IMAGE_DIR", ImageDir);
+            Environment.SetEnvironmentVariable("IPK_CAMERA_IMAGE", CameraImage);
+            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
+            SaveUnit(CameraImage, 640, 480, true);
+        }
+
+        public static void Init() { }
+
+        // A grey 8-bit image of the given size with a dark unit carrying a bright mark
+        public static void SaveUnit(string path, int width, int height, bool withMark)
+        {
+            using (var bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.FromArgb(200, 200, 200));
+                g.FillRectangle(new SolidBrush(Color.FromArgb(40, 40, 40)), width / 2 - 80, height / 2 - 60, 160, 120);
+                if (withMark)
+                {
+                    g.FillRectangle(Brushes.White, width / 2 - 50, height / 2 - 20, 30, 40);
+                    g.FillEllipse(Brushes.White, width / 2 + 10, height / 2 - 20, 40, 40);
+                }
+                bmp.Save(path, path.EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Bmp);
+            }
+        }
+    }
+}
