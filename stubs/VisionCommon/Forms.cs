@@ -16,8 +16,11 @@ namespace VisionCommon
     {
         ListBox lbCategories = new ListBox { Name = "lbCategories", Location = new Point(8, 8), Size = new Size(200, 260) };
 
+        VisionCode visionCode;
+
         public FailCategoryPriorities(VisionCode visionCode)
         {
+            this.visionCode = visionCode;
             Text = "Fail Category Priorities";
             ClientSize = new Size(300, 280);
             foreach (FailCategories category in SMIPK.FCList)
@@ -48,6 +51,7 @@ namespace VisionCommon
         public void Apply()
         {
             SMIPK.FCList = lbCategories.Items.Cast<FailCategories>().ToList();
+            RecipeFile.WriteFailCategoriesXML(visionCode);
             DialogResult = DialogResult.OK;
         }
     }
