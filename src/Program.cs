@@ -22,8 +22,14 @@ namespace IPK
             Application.Run(form);
         }
 
-        // What the host sets before it creates the module
+        // Sets what the host sets before it creates the module, and creates it
         public static IPKForm CreateModule()
+        {
+            SetHostValues();
+            return new IPKForm();
+        }
+
+        public static void SetHostValues()
         {
             SMMain.IsIPKVisionON = true;
             SMMain.CanOfflineTest = SMMain.CanCalibrate = SMMain.CanGrabLive = true;
@@ -40,7 +46,6 @@ namespace IPK
             // The folder of images for Manual and Autorun
             string imageDir = Environment.GetEnvironmentVariable("IPK_IMAGE_DIR");
             SMIPK.DirectoryPath = string.IsNullOrEmpty(imageDir) ? string.Empty : Path.GetFullPath(imageDir) + @"\";
-            return new IPKForm();
         }
 
         // What the host does when the module closes
