@@ -302,8 +302,8 @@ namespace IPK
                 SMIPK.Template[SMIPK.TemplateNo].IsBlackWhiteCrack = cmbCrackColor.SelectedIndex == 2;
                 SMIPK.Template[SMIPK.TemplateNo].IsBlackCrack = cmbCrackColor.SelectedIndex == 0;
 
-                SMIPK.BlackContamThresholdingCompensation = float.Parse(txbBlackContamComp.Text);
-                SMIPK.WhiteContamThresholdingCompensation = float.Parse(txbWhiteContamComp.Text);
+                SMIPK.BlackContamThresholdingCompensation = int.Parse(txbBlackContamComp.Text);
+                SMIPK.WhiteContamThresholdingCompensation = int.Parse(txbWhiteContamComp.Text);
 
                 SMIPK.Template[SMIPK.TemplateNo].PixelSensitivity = int.Parse(PixelSensTxtBox.Text);
                 SMIPK.Template[SMIPK.TemplateNo].ContamThreshold = int.Parse(txbBlackContamThreshold.Text);

@@ -242,6 +242,9 @@ namespace VisionCommon
 
             /// <summary>Folder of the machine's calibration files; ends with a separator.</summary>
             public static string CalibrationPath { get { return Folder(Path.Combine(s_DataFolder, "Calibration")) + Sep; } }
+
+            /// <summary>Folder of the library's logs; ends with a separator.</summary>
+            internal static string LogPath { get { return Folder(Path.Combine(s_DataFolder, "Log")) + Sep; } }
         }
 
         public static class IPK
