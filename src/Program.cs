@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Common;
 using VisionCommon;
 
 namespace IPK
@@ -34,18 +32,21 @@ namespace IPK
             SMMain.IsIPKVisionON = true;
             SMMain.CanOfflineTest = SMMain.CanCalibrate = SMMain.CanGrabLive = true;
             SMMain.ExitThread = false;
-            SMMain.hptIPKThread = new HiPerfTimer();
             SMMain.AllVisionPicBoxWidth = 580;
             SMMain.r_Recipe = "Default";
+            SMMain.MIECameraCount = 1;
+            SMIPK.r_CameraID = "0";
+            SMIPK.VisionName = SMIPK.VisionCodeName = "IPK";
+            SMIPK.VisionFullName = "In Pocket";
             SMIPK.CameraResolutionWidth = SMIPK.tempCameraResolutionWidth = 640;
             SMIPK.CameraResolutionHeight = SMIPK.tempCameraResolutionHeight = 480;
             SMIPK.Template = new TemplateInfo[5];
             SMIPK.TemplateCount = 4;
-            SMIPK.InspectionTemplate = new List<int>();
             SMIPK.r_ImageCounter = new string[0];
             // The folder of images for Manual and Autorun
             string imageDir = Environment.GetEnvironmentVariable("IPK_IMAGE_DIR");
-            SMIPK.DirectoryPath = string.IsNullOrEmpty(imageDir) ? string.Empty : Path.GetFullPath(imageDir) + @"\";
+            SMIPK.DirectoryPath = string.IsNullOrEmpty(imageDir) ? string.Empty : Path.GetFullPath(imageDir) + Path.DirectorySeparatorChar;
+            RecipeFile.ReadVisionRecipeXML();
         }
 
         // What the host does when the module closes

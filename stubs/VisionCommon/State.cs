@@ -211,12 +211,12 @@ namespace VisionCommon
 
     /// <summary>
     /// Where the module's files lie. Everything is under the data folder named by the environment
-    /// variable IPK_DATA (default: IPKData in the current directory). A folder path ends with a
+    /// variable IPK_DATA (default: IPKData beside the program). A folder path ends with a
     /// separator when callers join a file name straight onto it; every folder is created when asked for.
     /// </summary>
     public static partial class SMPath
     {
-        static readonly string s_DataFolder = Path.GetFullPath(Environment.GetEnvironmentVariable("IPK_DATA") ?? "IPKData");
+        static readonly string s_DataFolder = Path.GetFullPath(Environment.GetEnvironmentVariable("IPK_DATA") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IPKData"));
         static readonly string Sep = Path.DirectorySeparatorChar.ToString();
 
         // Creates the folder (a path without trailing separator) and returns it.
