@@ -41,8 +41,10 @@ namespace IPK.Tests
 
         static IPKMarkForm OpenMarkForm()
         {
+            Program.SetHostValues();
             for (int i = 0; i < 4; i++)
             {
+                SMIPK.Template[i] = new TemplateInfo();
                 Directory.CreateDirectory(Path.GetDirectoryName(SMPath.IPK.Marking.LearnBMP(i)));
                 Host.SaveUnit(SMPath.IPK.Marking.LearnBMP(i), 100, 80, true);
                 SMIPK.Template[i].IsTemplateSelect = true;
@@ -61,7 +63,6 @@ namespace IPK.Tests
         {
             Ui.Run(() =>
             {
-                Program.SetHostValues();
                 var form = OpenMarkForm();
                 Ui.Find<CheckBox>(form, "cbTemplate0").Checked = false;
                 Assert.Equal(1, SMIPK.TemplateNo);
@@ -82,7 +83,6 @@ namespace IPK.Tests
         {
             Ui.Run(() =>
             {
-                Program.SetHostValues();
                 var form = OpenMarkForm();
                 Ui.Find<CheckBox>(form, "cbTemplate2").Checked = false;
                 Ui.Find<CheckBox>(form, "cbTemplate2").Checked = true;

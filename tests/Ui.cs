@@ -16,10 +16,11 @@ namespace IPK.Tests
         static Ui()
         {
             var ready = new ManualResetEvent(false);
+            Control control = null;
             var thread = new Thread(() =>
             {
-                marshal = new Control();
-                marshal.CreateControl();
+                control = new Control();
+                control.CreateControl();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => AnswerDialogs();
                 timer.Start();
@@ -30,13 +31,13 @@ namespace IPK.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            marshal = control;
         }
 
         static void AnswerDialogs()
         {
             foreach (Form form in Application.OpenForms)
             {
-                if (!form.Modal) continue;
                 if (form.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add(form.Text);
