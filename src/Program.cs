@@ -15,16 +15,16 @@ namespace IPK
         static void Main()
         {
             Application.EnableVisualStyles();
-            IPKForm form = CreateModule();
-            form.FormClosed += (sender, e) => Stop(form);
-            Application.Run(form);
+            Application.Run(CreateModule());
         }
 
-        // Sets what the host sets before it creates the module, and creates it
+        // Sets what the host sets before it creates the module, creates it, and stops it on close
         public static IPKForm CreateModule()
         {
             SetHostValues();
-            return new IPKForm();
+            IPKForm form = new IPKForm();
+            form.FormClosed += (sender, e) => Stop(form);
+            return form;
         }
 
         public static void SetHostValues()

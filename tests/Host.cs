@@ -17,6 +17,14 @@ namespace IPK.Tests
         static Host()
         {
             Directory.CreateDirectory(ImageDir);
+            // The data folder as the program ships it
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IPKData");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(Root, "data", file.Substring(shipped.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
             Environment.SetEnvironmentVariable("IPK_DATA", Path.Combine(Root, "data"));
             Environment.SetEnvironmentVariable("HOME", Root);
             Environment.SetEnvironmentVariable("IPK_IMAGE_DIR", ImageDir);
