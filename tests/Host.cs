@@ -13,6 +13,7 @@ namespace IPK.Tests
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "ipk-tests-" + Guid.NewGuid().ToString("N"));
         public static readonly string ImageDir = Path.Combine(Root, "images");
         public static readonly string CameraImage = Path.Combine(Root, "camera.bmp");
+        public static readonly string HandlerAddress = Environment.GetEnvironmentVariable("IPK_HANDLER_ADDRESS") ?? "127.0.0.1";
 
         static Host()
         {

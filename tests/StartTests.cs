@@ -17,12 +17,12 @@ namespace IPK.Tests
             Assert.True(io.IsAlive);
             Assert.True(live.IsAlive);
             Assert.True(Module.Get<System.Windows.Forms.Timer>(form, "UpdateTimer").Enabled);
-            using (var handler = new TcpClient("127.0.0.1", 9005)) Assert.True(handler.Connected);
+            using (var handler = new TcpClient(Host.HandlerAddress, 9005)) Assert.True(handler.Connected);
 
             Module.Close(form);
             Assert.True(io.Join(5000));
             Assert.True(live.Join(5000));
-            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 9005));
+            Assert.Throws<SocketException>(() => new TcpClient(Host.HandlerAddress, 9005));
         }
 
         [Fact]
