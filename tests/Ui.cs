@@ -12,6 +12,8 @@ namespace IPK.Tests
         static Control marshal;
         static readonly Dictionary<Type, Action<Form>> dialogs = new Dictionary<Type, Action<Form>>();
         public static readonly List<string> Messages = new List<string>();
+        // The answer given to message boxes (Yes for a Yes/No question)
+        public static DialogResult Answer = DialogResult.OK;
 
         static Ui()
         {
@@ -41,7 +43,7 @@ namespace IPK.Tests
                 if (form.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add(form.Text);
-                    form.DialogResult = DialogResult.OK;
+                    form.DialogResult = Answer;
                     return;
                 }
                 Action<Form> action;

@@ -52,11 +52,13 @@ namespace VisionCommon
         internal static void Step(Dictionary<VisionCode, int> steps, VisionCode vision, int by)
         {
             lock (steps) steps[vision] = (steps.TryGetValue(vision, out int step) ? step : 0) + by;
+            SMIPK.IsDriverReady = true;
         }
 
         internal static void Home(Dictionary<VisionCode, int> steps, VisionCode vision)
         {
             lock (steps) steps[vision] = 0;
+            SMIPK.IsDriverReady = true;
         }
     }
 }

@@ -1,0 +1,188 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Euresys.Open_eVision_1_2;
+using VisionCommon;
+using Xunit;
+
+namespace IPK.Tests
+{
+    // Calibration, camera, setup, Repeatability and the host calls, on the module as the start creates it
+    [Collection("UI")]
+    public class MachineTests
+    {
+        // A light image of the camera's size with a grid of dark round dots, 40 pixels apart
+        static string SaveDotGrid()
+        {
+            string path = Path.Combine(Host.Root, "grid.bmp");
+            using (var bmp = new Bitmap(SMIPK.CameraResolutionWidth, SMIPK.CameraResolutionHeight, PixelFormat.Format24bppRgb))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.FromArgb(220, 220, 220));
+                for (int r = 0; r < 6; r++)
+                    for (int c = 0; c < 6; c++)
+                        g.FillEllipse(Brushes.Black, 212 + c * 40, 112 + r * 40, 16, 16);
+                bmp.Save(path, ImageFormat.Bmp);
+            }
+            return path;
+        }
+
+        static void Press(IPKForm form, string handler)
+        {
+            Module.Call(form, handler, null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
+        [Fact]
+        public void CalibrationOnADotGridSetsThePixelSizeAndListsItsPitches()
+        {
+            IPKForm form = Module.Start();
+            CalibrationInfo calibration = Module.Get<VisionProcess>(form, "m_VPIPK").Calibration;
+            try
+            {
+                Ui.Run(() => form.LoadImage(SaveDotGrid()));
+                Module.Click(form, "CalibrationTSBtn");
+                Ui.Click(form, "btnMeasure");
+                float saved = calibration.PixelWidth_um;
+
+                // Declining the result reloads the recipe's file
+                Ui.Answer = DialogResult.No;
+                Ui.Click(form, "btnCalibrate");
+                Assert.Equal(saved, calibration.PixelWidth_um);
+
+                // 0.5 mm over 40 pixels; the recipe files and the pitch list record it
+                Ui.Answer = DialogResult.Yes;
+                Ui.Click(form, "btnCalibrate");
+                Assert.Equal(12.5f, calibration.PixelWidth_um, 3);
+                Assert.Contains("12.5000", Module.Control<Label>(form, "CalibrationLbl").Text);
+                Assert.Contains("PixelWidth_um=12.5", File.ReadAllText(SMPath.Main.RecipePath + @"Default/Calibration/In Pocket.clb"));
+                string[] log = File.ReadAllLines(SMPath.Main.CalibrationPath + "CalibrationInfo.csv");
+                Assert.EndsWith(",500.00,500.00", log[log.Length - 1]);
+            }
+            finally { Ui.Answer = DialogResult.OK; Module.Close(form); }
+        }
+
+        [Fact]
+        public void GainChangeAndSaveCameraReachTheRecipe()
+        {
+            IPKForm form = Module.Start();
+            try
+            {
+                MIECameraWrapper camera = Module.Get<MIECameraWrapper>(form, "m_CurrentCamera");
+                Module.Click(form, "CameraTSBtn");
+                Ui.Run(() => Module.Control<TextBox>(form, "GainTxtBox").Text = "20");
+                Press(form, "GainPlusBtn_MouseDown");
+                Press(form, "GainPlusBtn_MouseUp");
+                // Held, the button steps again on each timer tick
+                int gain = camera.Gain;
+                Assert.True(gain > 20);
+                Ui.Click(form, "btnSaveCamera");
+                Assert.False(SMIPK.IsCameraMode);
+                SMIPK.CameraGain = 0;
+                RecipeFile.ReadVisionRecipeXML();
+                Assert.Equal(gain, SMIPK.CameraGain);
+
+                // A gain beyond the camera's range is refused: a message, and the recipe keeps its value
+                Module.Click(form, "CameraTSBtn");
+                Ui.Run(() => Module.Control<TextBox>(form, "GainTxtBox").Text = (SMIPK.MaxCameraGain + 1).ToString());
+                Ui.Messages.Clear();
+                Ui.Click(form, "btnSaveCamera");
+                Assert.True(Ui.WaitFor(() => Ui.Messages.Count > 0));
+                Assert.True(SMIPK.IsCameraMode);
+                RecipeFile.ReadVisionRecipeXML();
+                Assert.Equal(gain, SMIPK.CameraGain);
+            }
+            finally { Module.Close(form); }
+        }
+
+        [Fact]
+        public void CrosshairNudgeSurvivesARestart()
+        {
+            SMMain.IsShowCrosshair = true;
+            IPKForm form = Module.Start();
+            PointF before = Module.Get<VisionProcess>(form, "m_VPIPK").CrosshairPoint;
+            try
+            {
+                Module.Click(form, "SetupTSBtn");
+                Ui.Run(() =>
+                {
+                    RadioButton crosshair = Module.Control<RadioButton>(form, "rdbCrosshair");
+                    crosshair.Focus();
+                    crosshair.Checked = true;
+                });
+                Ui.Click(form, "btnRight");
+                Ui.Click(form, "btnRight");
+                Ui.Click(form, "btnDown");
+                Module.Click(form, "SetupTSBtn");
+            }
+            finally { Module.Close(form); }
+
+            form = Module.Start();
+            try
+            {
+                Assert.Equal(new PointF(before.X + 2, before.Y + 1), Module.Get<VisionProcess>(form, "m_VPIPK").CrosshairPoint);
+            }
+            finally { SMMain.IsShowCrosshair = false; Module.Close(form); }
+        }
+
+        [Fact]
+        public void RepeatabilityOnTheLedStandInFinishesWithItsResult()
+        {
+            SMIPK.IsMotorizeLED = true;
+            IPKForm form = Module.Start();
+            try
+            {
+                Label verdict = Module.Control<Label>(form, "OffsetStatusLbl");
+                string shown = Ui.Run(() => verdict.Text);
+                SMIPK.IsMarkInspection = true;
+                Module.Click(form, "RepeatabilityTSBtn");
+                Assert.True(Module.Get<Thread>(form, "RepeatabilityThread").Join(30000));
+                Assert.False(string.IsNullOrEmpty(Module.Get<string>(form, "m_strProductionMessage")));
+                Assert.True(Ui.WaitFor(() => verdict.Text != shown));
+            }
+            finally { SMIPK.IsMotorizeLED = SMIPK.IsMarkInspection = false; Module.Close(form); }
+        }
+
+        [Fact]
+        public void SaveImageWritesABmpThatLoadsBackTheSame()
+        {
+            IPKForm form = Module.Start();
+            try
+            {
+                EImageBW8 main = Module.Get<VisionProcess>(form, "m_VPIPK").bwMain;
+                Ui.Run(() => form.LoadImage(SaveDotGrid()));
+                string path = Path.Combine(Host.Root, "saved.bmp");
+                Ui.Run(() => form.SaveImage(path));
+                var back = new EImageBW8();
+                back.Load(path);
+                Assert.Equal(main.Width, back.Width);
+                for (int y = 0; y < main.Height; y += 7)
+                    for (int x = 0; x < main.Width; x += 7)
+                        Assert.Equal(main.GetPixel(x, y).Value, back.GetPixel(x, y).Value);
+                Assert.Equal(SMIPK.m_SnapMode != SnapModeMarking.Disable, File.Exists(Path.Combine(Host.Root, "saved_2nd.bmp")));
+            }
+            finally { Module.Close(form); }
+        }
+
+        [Fact]
+        public void ProductionModeLeavesLiveAndLocksTheToolbarUntilReset()
+        {
+            IPKForm form = Module.Start();
+            try
+            {
+                Ui.Run(() => form.ToggleLive());
+                Assert.True(Module.Get<bool>(form, "m_IsLive"));
+                Ui.Run(() => form.SetProductionMode());
+                Assert.False(Module.Get<bool>(form, "m_IsLive"));
+                Assert.False(Module.Get<ToolStripItem>(form, "LiveTSbtn").Enabled);
+                Assert.False(Module.Get<ToolStripItem>(form, "CameraTSBtn").Enabled);
+                Ui.Run(() => form.ResetProductionMode());
+                Assert.True(Module.Get<ToolStripItem>(form, "LiveTSbtn").Enabled);
+                Assert.True(Module.Get<ToolStripItem>(form, "CameraTSBtn").Enabled);
+            }
+            finally { Module.Close(form); }
+        }
+    }
+}
