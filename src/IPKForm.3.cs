@@ -273,7 +273,7 @@ namespace IPK
             Control[] controlArray = this.Controls.Find("chbIsCheckMarkingComp", true);
             if ((controlArray == null) || (controlArray.Length == 0))
             {
-                this.clbDisplayROIMark.Items.Remove("Mark Comp");
+                this.clbDisplayROIMark.Items.Remove("Mark Comp.");
             }
         }
 

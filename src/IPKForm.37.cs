@@ -54,6 +54,10 @@ namespace IPK
                     {
                         m_VPIPK.Redraw1stSnap(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
                     }
+                    else if (IsShow2ndSnap)
+                    {
+                        m_VPIPK.bwMain2nd.Draw(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    }
                     else
                     {
                         // Current image with its ROIs, then the match result on top.

@@ -4,6 +4,7 @@
 // work in plain loops.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -140,14 +141,29 @@ namespace Euresys.Open_eVision_1_2
             return bmp;
         }
 
+        /// <summary>
+        /// Runs a drawing in the Graphics' device pixels: the library draws through the device
+        /// context, which the Graphics' own transform does not reach, so the zoom it is handed is
+        /// the whole scaling.
+        /// </summary>
+        internal static void OnDevice(Graphics g, Action draw)
+        {
+            GraphicsState state = g.Save();
+            g.ResetTransform();
+            try { draw(); }
+            finally { g.Restore(state); }
+        }
+
         /// <summary>Draws the pixels at their place in the image, scaled by the zoom factors.</summary>
         public void Draw(Graphics g, float zoomX = 1f, float zoomY = 1f)
         {
             int ox, oy;
             Root(out ox, out oy);
+            if (width == 0 || height == 0)
+                return;
             using (Bitmap bmp = ToRgbBitmap(ToArray(), width, height))
             {
-                g.DrawImage(bmp, ox * zoomX, oy * zoomY, width * zoomX, height * zoomY);
+                OnDevice(g, () => g.DrawImage(bmp, ox * zoomX, oy * zoomY, width * zoomX, height * zoomY));
             }
         }
 
@@ -156,13 +172,16 @@ namespace Euresys.Open_eVision_1_2
         {
             int ox, oy;
             Root(out ox, out oy);
-            g.DrawRectangle(pen, ox * zoomX, oy * zoomY, width * zoomX, height * zoomY);
-            if (!handles)
-                return;
-            for (int i = 0; i < 3; i++)
-                for (int j = 0; j < 3; j++)
-                    if (i != 1 || j != 1)
-                        g.DrawRectangle(pen, (ox + width * i / 2f) * zoomX - 2, (oy + height * j / 2f) * zoomY - 2, 4, 4);
+            OnDevice(g, () =>
+            {
+                g.DrawRectangle(pen, ox * zoomX, oy * zoomY, width * zoomX, height * zoomY);
+                if (!handles)
+                    return;
+                for (int i = 0; i < 3; i++)
+                    for (int j = 0; j < 3; j++)
+                        if (i != 1 || j != 1)
+                            g.DrawRectangle(pen, (ox + width * i / 2f) * zoomX - 2, (oy + height * j / 2f) * zoomY - 2, 4, 4);
+            });
         }
 
         /// <summary>The handle under (x, y), in the image's coordinates; remembers the point for Drag.</summary>

@@ -21,7 +21,7 @@ namespace Euresys.Open_eVision_1_2
         /// <summary>Draws the found pattern's rectangle with the pen given.</summary>
         public void Draw(Graphics g, Pen pen, float zoomX = 1f, float zoomY = 1f)
         {
-            g.DrawRectangle(pen, (CenterX - Width / 2f) * zoomX, (CenterY - Height / 2f) * zoomY, Width * zoomX, Height * zoomY);
+            EBaseROI.OnDevice(g, () => g.DrawRectangle(pen, (CenterX - Width / 2f) * zoomX, (CenterY - Height / 2f) * zoomY, Width * zoomX, Height * zoomY));
         }
     }
 

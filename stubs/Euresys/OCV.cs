@@ -191,12 +191,15 @@ namespace Euresys.Open_eVision_1_2
         /// <summary>Draws the text and character boxes where they were last found, with the pen given.</summary>
         public void Draw(Graphics g, Pen pen, float zoomX = 1f, float zoomY = 1f)
         {
-            foreach (Text t in texts)
+            EBaseROI.OnDevice(g, () =>
             {
-                g.DrawRectangle(pen, t.Box.FoundX * zoomX, t.Box.FoundY * zoomY, t.Box.W * zoomX, t.Box.H * zoomY);
-                foreach (Item c in t.Chars)
-                    g.DrawRectangle(pen, c.FoundX * zoomX, c.FoundY * zoomY, c.W * zoomX, c.H * zoomY);
-            }
+                foreach (Text t in texts)
+                {
+                    g.DrawRectangle(pen, t.Box.FoundX * zoomX, t.Box.FoundY * zoomY, t.Box.W * zoomX, t.Box.H * zoomY);
+                    foreach (Item c in t.Chars)
+                        g.DrawRectangle(pen, c.FoundX * zoomX, c.FoundY * zoomY, c.W * zoomX, c.H * zoomY);
+                }
+            });
         }
 
         public void Save(string path)
