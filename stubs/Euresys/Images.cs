@@ -271,7 +271,9 @@ namespace Euresys.Open_eVision_1_2
         {
             if (!File.Exists(path))
                 throw new EException("Cannot open image file " + path);
-            using (Bitmap bmp = new Bitmap(path))
+            // Through a file stream, so that the path is found as the file system names it
+            using (Stream file = File.OpenRead(path))
+            using (Bitmap bmp = new Bitmap(file))
             {
                 int w = bmp.Width, h = bmp.Height;
                 SetSize(w, h);
