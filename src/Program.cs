@@ -24,6 +24,7 @@ namespace IPK
             SetHostValues();
             IPKForm form = new IPKForm();
             form.FormClosed += (sender, e) => Stop(form);
+            form.ViewSetting();
             return form;
         }
 
@@ -31,6 +32,7 @@ namespace IPK
         {
             SMMain.IsIPKVisionON = true;
             SMMain.CanOfflineTest = SMMain.CanCalibrate = SMMain.CanGrabLive = true;
+            SMMain.IsUseInspectionSetting = true;
             SMMain.ExitThread = false;
             SMMain.AllVisionPicBoxWidth = 580;
             SMMain.r_Recipe = "Default";

@@ -50,8 +50,10 @@ namespace IPK.Tests
                     if (!dialogs.TryGetValue(form.GetType(), out action)) continue;
                     dialogs.Remove(form.GetType());
                 }
-                action(form);
-                if (form.Visible) form.Close();
+                // Run after this tick: a timer does not tick inside its own handler, so message
+                // boxes that the action opens would not be answered
+                Form dialog = form;
+                marshal.BeginInvoke(new Action(() => { action(dialog); if (dialog.Visible) dialog.Close(); }));
                 return;
             }
         }

@@ -185,9 +185,14 @@ namespace VisionCommon
             Read(InnerAverageFile, None, InnerAverageTemplate, templates);
         }
 
-        // The order of the fail categories (SMIPK.FCList), by name.
+        // The order of the fail categories (SMIPK.FCList), by name. A recipe that never saved an
+        // order checks every named category (the numbered slots are not categories) in their order.
         public static void ReadFailCategoriesXML(VisionCode code)
         {
+            if (!File.Exists(RecipeFilePath(FailCategoriesFile)))
+            {
+                SMIPK.FCList = Enum.GetValues(typeof(FailCategories)).Cast<FailCategories>().TakeWhile(c => c != FailCategories.ONE).ToList();
+            }
             Read(FailCategoriesFile, new[] { "FCList" }, None, SMIPK.Template);
         }
 

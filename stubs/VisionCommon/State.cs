@@ -70,18 +70,23 @@ namespace VisionCommon
             BlackContamThresholdingCompensation, WhiteContamThresholdingCompensation;
         public static eEmptyMethod EmptyMethod;
 
-        // Units shown beside the settings ("um", "μm", "%", ...).
-        public static string ChipAccDepthUnit, ChipAccLengthUnit, ChipAreaUnit, ChipDepthUnit,
-            ChipDepthUnit_A, ChipDepthUnit_B, ChipDepthUnit_C, ChipLengthUnit, ChipLengthUnit_A,
-            ChipLengthUnit_B, ChipLengthUnit_C, ChipInnerLengthUnit, ChipInnerLengthUnit_B,
-            ChipInnerLengthUnit_C, FiveLayerAccumChipLengthUnit_A, FiveLayerAccumChipLengthUnit_B,
-            FiveLayerAccumChipLengthUnit_C, FiveLayerAccumChipLengthUnit_D, FiveLayerAccumChipLengthUnit_E,
-            FiveLayerChipCompensationUnit_A, FiveLayerChipCompensationUnit_B,
-            FiveLayerChipCompensationUnit_C, FiveLayerChipCompensationUnit_D,
-            FiveLayerChipCompensationUnit_E, FiveLayerInnerLengthUnit_A, FiveLayerInnerLengthUnit_B,
-            FiveLayerInnerLengthUnit_C, FiveLayerInnerLengthUnit_D, FiveLayerInnerLengthUnit_E,
-            UnitChipDepthUnit_A, UnitChipDepthUnit_B, UnitChipDepthUnit_C, UnitChipDepthUnit_D,
-            UnitChipDepthUnit_E;
+        // Units shown beside the settings ("um", "μm", "%", ...); until a recipe sets them, the
+        // units the setting page is designed with.
+        public static string ChipDepthUnit = "um", ChipLengthUnit = "um", ChipAreaUnit = "μm²",
+            ChipAccLengthUnit = "%", ChipAccDepthUnit = "μm",
+            ChipInnerLengthUnit = "%", ChipInnerLengthUnit_B = "%", ChipInnerLengthUnit_C = "%",
+            ChipDepthUnit_A = "μm", ChipDepthUnit_B = "μm", ChipDepthUnit_C = "μm",
+            ChipLengthUnit_A = "μm", ChipLengthUnit_B = "μm", ChipLengthUnit_C = "μm",
+            FiveLayerInnerLengthUnit_A = "%", FiveLayerInnerLengthUnit_B = "%", FiveLayerInnerLengthUnit_C = "%",
+            FiveLayerInnerLengthUnit_D = "%", FiveLayerInnerLengthUnit_E = "%",
+            FiveLayerChipCompensationUnit_A = "um", FiveLayerChipCompensationUnit_B = "um",
+            FiveLayerChipCompensationUnit_C = "um", FiveLayerChipCompensationUnit_D = "um",
+            FiveLayerChipCompensationUnit_E = "um",
+            FiveLayerAccumChipLengthUnit_A = "um", FiveLayerAccumChipLengthUnit_B = "um",
+            FiveLayerAccumChipLengthUnit_C = "um", FiveLayerAccumChipLengthUnit_D = "um",
+            FiveLayerAccumChipLengthUnit_E = "um",
+            UnitChipDepthUnit_A = "um", UnitChipDepthUnit_B = "um", UnitChipDepthUnit_C = "um",
+            UnitChipDepthUnit_D = "um", UnitChipDepthUnit_E = "um";
 
         // Unit result and production state.
         public static VisionCategory CurrentDieResult, PreviousUnitResult;
