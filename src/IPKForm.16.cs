@@ -7,8 +7,9 @@ namespace IPK
     {
         private void Vision4BForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Stop live display first when the window closes.
+            // Stop live display first when the window closes, and the display loop with it.
             StopLiveThread();
+            UpdateTimer.Enabled = false;
 
             if (SMMain.IsIPKVisionON)
             {

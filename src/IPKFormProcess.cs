@@ -1218,7 +1218,7 @@ namespace IPK
 
             }
             // A unit with no letters passes only when the edge check passed or TNR bypass is on.
-            // With an edge failure and no letters the status stays empty.
+            // With an edge failure and no letters it is an edge fail, coded "F".
             if ((m_VPIPK.CurrentDieInfo.IsEdgeFail == false) || (SMIPK.IsByPassTNR))
             {
                 if (m_sbStatus.Length == 0)
@@ -1229,6 +1229,11 @@ namespace IPK
                     }
                     m_sbStatus.Append("P");
                 }
+            }
+            else if (m_sbStatus.Length == 0)
+            {
+                SMIPK.CurrentDieResult = VisionCategory.EdgeFail;
+                m_sbStatus.Append("F");
             }
             if (SMIPK.IsByPassTNR)
             {
@@ -1243,8 +1248,7 @@ namespace IPK
 
             }
 
-            // The reply uses this string's first character. Substring(0, 1) throws when it is
-            // empty, which happens when nothing was appended, as in the edge-failure case above.
+            // The reply uses this string's first character; every path above appends one.
             m_strStatus = m_sbStatus.ToString();
 
 

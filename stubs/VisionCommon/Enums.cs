@@ -17,14 +17,13 @@ namespace VisionCommon
         // Pass.
         PASS = 1, Pass = PASS, OK = PASS, Bond = PASS,
 
-        // Unit rejected without a more specific category.
+        // Unit rejected on the package: score or angle out of limit, or no more specific category
+        // (the result panel shows it as "Fail" and marks the score).
         FAIL = 2, NG = FAIL, Reject = FAIL, SmallLED = FAIL,
+        Score = FAIL, SoftFail = FAIL, UNIT_DIE = FAIL, FAIL_SCORE = FAIL, Package = FAIL,
 
         // Empty pocket.
         EMPTY = 3, Empty = EMPTY, EMPTY_UNIT = EMPTY, FAIL_EMPTY = EMPTY, Pocket = EMPTY,
-
-        // Package score or angle out of limit.
-        Score = 4, SoftFail = Score, UNIT_DIE = Score, FAIL_SCORE = Score, Package = Score,
 
         // Red-zone chip (chip in).
         CHIP_IN = 5, ChipIn = CHIP_IN, CHIP = CHIP_IN, REDZONE_CHIPOUT = CHIP_IN, FAIL_RED_ZONE_CHIP = CHIP_IN, Size = CHIP_IN,

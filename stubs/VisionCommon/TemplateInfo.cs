@@ -145,13 +145,10 @@ namespace VisionCommon
         }
 
         // The picture of the learned template that the form shows; read into memory so the file
-        // stays free for the next learn.
+        // stays free for the next learn. The previous picture is left to the picture box that may
+        // still show it.
         public void LoadLearnImage(string path, bool flag)
         {
-            if (LearnImage != null)
-            {
-                LearnImage.Dispose();
-            }
             using (Bitmap fileImage = new Bitmap(path))
             {
                 LearnImage = new Bitmap(fileImage);

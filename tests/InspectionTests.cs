@@ -1,0 +1,179 @@
+using System.Drawing;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Euresys.Open_eVision_1_2;
+using VisionCommon;
+using VisionCommon.Learn;
+using Xunit;
+
+namespace IPK.Tests
+{
+    // Learn, inspect, Manual/Autorun and IO production on images of a unit with a mark (learned),
+    // the same unit without the mark, all 480 x 480 (the camera's square field of view).
+    [Collection("UI")]
+    public class InspectionTests
+    {
+        static readonly string Unit = Path.Combine(Host.Root, "unit.bmp");
+        static readonly string NoMark = Path.Combine(Host.Root, "nomark.bmp");
+
+        static InspectionTests()
+        {
+            Host.SaveUnit(Unit, 480, 480, true);
+            Host.SaveUnit(NoMark, 480, 480, false);
+        }
+
+        // Starts the module with the recipe's inspection values: score checked at 90 % in a search ROI
+        // around the unit, and learns template 1 from the unit image through Learn Unit.
+        static IPKForm StartAndLearn()
+        {
+            IPKForm form = Module.Start();
+            SMIPK.SearchROIOriX = SMIPK.SearchROIOriY = 40;
+            SMIPK.SearchROIWidth = SMIPK.SearchROIHeight = 400;
+            SMIPK.IsCheckScore = true;
+            SMIPK.m_fPassScore = 0.9f;
+            SMIPK.IsManualFailPrio = false;
+            SMIPK.TemplateNo = 0;
+            Module.Call(form, "LoadImage", Unit);
+            Ui.OnDialog<LearnPackageForm>(f => f.Learn());
+            Module.Click(form, "LearnTSBtn");
+            return form;
+        }
+
+        // Inspection menu on the image given (or the current one); the verdict once the result panel shows it
+        static string Inspect(IPKForm form, string image)
+        {
+            if (image != null) Module.Call(form, "LoadImage", image);
+            Ui.Run(() => Module.Get<ToolStripSplitButton>(form, "FunctionTSDDB").PerformButtonClick());
+            return Shown(form);
+        }
+
+        static string Shown(IPKForm form)
+        {
+            Assert.True(Ui.WaitFor(() => !Module.Get<bool>(form, "m_IsUpdateProcess")));
+            return Ui.Run(() => Module.Control<Label>(form, "OffsetStatusLbl").Text);
+        }
+
+        [Fact]
+        public void LearningWritesTheTemplateAndLoadTemplateFindsIt()
+        {
+            IPKForm form = StartAndLearn();
+            try
+            {
+                // Learning reloads the template: the picture box showing it still draws
+                Ui.OnDialog<LearnMarkingForm>(f => f.Learn());
+                Ui.Run(() =>
+                {
+                    Module.Get<ToolStripItem>(form, "LearnMarkingTSBtn").PerformClick();
+                    Module.Control<PictureBox>(form, "TrainDieT1PicBox").Refresh();
+                });
+                Assert.True(File.Exists(SMPath.IPK.Test.LearnMCH(0)));
+                Assert.True(File.Exists(SMPath.IPK.Marking.ModelOCV(0)));
+                Assert.Equal(new[] { 0 }, SMIPK.InspectionTemplate.ToArray());
+                Bitmap indicator = (Bitmap)Module.Control<PictureBox>(form, "pbTemplate1Indicator").Image;
+                Color c = indicator.GetPixel(indicator.Width / 2, indicator.Height / 2);
+                Assert.True(c.G > 150 && c.R < 100, "indicator " + c);
+
+                // What LoadTemplate reads back is the learned pattern
+                SMIPK.Template[0].PatternMatcher = new EMatcher();
+                Module.Call(form, "LoadTemplate");
+                Assert.Equal(240, SMIPK.Template[0].PatternMatcher.PatternWidth);
+            }
+            finally { Module.Close(form); }
+        }
+
+        [Fact]
+        public void TheLearnedUnitPassesAndOneWithoutTheMarkFails()
+        {
+            IPKForm form = StartAndLearn();
+            try
+            {
+                SMMain.SaveDefectLog = true;
+                Assert.Equal("Pass", Inspect(form, null));
+                Assert.Equal("05PY", Module.Get<string>(form, "m_strProductionMessage"));
+
+                Assert.Equal("Fail", Inspect(form, NoMark));
+                Assert.Equal("05FY", Module.Get<string>(form, "m_strProductionMessage"));
+                string score = Ui.Run(() => Module.Control<Label>(form, "OffsetScoreLbl").Text);
+                Assert.StartsWith("8", score);
+                Assert.StartsWith(score + ",", SMIPK.DefectSummaryLog[SMIPK.DefectCounter - 1]);
+            }
+            finally { SMMain.SaveDefectLog = false; Module.Close(form); }
+        }
+
+        [Fact]
+        public void ManualStepsAndAutorunRunsThroughTheImageFolder()
+        {
+            foreach (string file in Directory.GetFiles(Host.ImageDir)) File.Delete(file);
+            File.Copy(Unit, Path.Combine(Host.ImageDir, "a.bmp"));
+            File.Copy(NoMark, Path.Combine(Host.ImageDir, "b.bmp"));
+            IPKForm form = StartAndLearn();
+            try
+            {
+                Module.Click(form, "ManualTSBtn");
+                Assert.Equal("Pass", Shown(form));
+                Module.Click(form, "ManualTSBtn");
+                Assert.Equal("Fail", Shown(form));
+
+                Module.Call(form, "LoadImage", Unit);
+                Module.Click(form, "AutorunTSBtn");
+                Assert.True(Ui.WaitFor(() => Module.Get<ToolStripItem>(form, "AutorunTSBtn").Enabled));
+                Assert.True(Ui.Run(() => Module.Get<ToolStripItem>(form, "ManualTSBtn").Enabled));
+                Assert.Equal("Fail", Shown(form));
+            }
+            finally { Module.Close(form); }
+        }
+
+        [Fact]
+        public void EntryMethodRepliesToTheHandlerAndSavesTheImage()
+        {
+            IPKForm form = StartAndLearn();
+            int passes = SMIPK.PassCounter;
+            string passFolder = SMPath.IPK.Image.Pass1stFolder();
+            try
+            {
+                SMMain.IsProductionMode = SMMain.IsHandlerProduction = true;
+                SMIPK.r_IsSavePassImage = SMIPK.IsSOVOFF = true;
+                using (var handler = new TcpClient(Host.HandlerAddress, 9005))
+                {
+                    handler.ReceiveTimeout = 20000;
+                    Assert.True(Ui.WaitFor(() => Module.Get<SynServerComm>(form, "m_WinsockServer").SocketVision5 != null));
+                    // Two units from the camera: each is answered; the first is saved and counted
+                    // when the second arrives
+                    foreach (int unit in new[] { 1, 2 })
+                    {
+                        SMIPK.m_bIOProduction = SMIPK.m_bEntryMethod = true;
+                        var reply = new byte[16];
+                        Assert.Equal("05PY", Encoding.ASCII.GetString(reply, 0, handler.GetStream().Read(reply, 0, 16)));
+                        Assert.True(Ui.WaitFor(() => !SMIPK.m_bEntryMethod));
+                    }
+                }
+                Assert.Equal(1, DigitalInputOutput.GetOutput(VisionCommon.VisionIO.IPK.Ready.IO));
+                Assert.Single(Directory.GetFiles(passFolder));
+                Assert.Equal(passes + 1, SMIPK.PassCounter);
+            }
+            finally
+            {
+                SMMain.IsProductionMode = SMMain.IsHandlerProduction = SMIPK.r_IsSavePassImage = false;
+                Module.Close(form);
+            }
+        }
+
+        [Fact]
+        public void FlexibleVerdictOfAnEdgeFailureAloneIsAnEdgeFail()
+        {
+            IPKForm form = StartAndLearn();
+            try
+            {
+                // A search ROI no larger than the pattern: the unit's box touches its border
+                SMIPK.IsManualFailPrio = true;
+                SMIPK.SearchROIOriX = SMIPK.SearchROIOriY = 120;
+                SMIPK.SearchROIWidth = SMIPK.SearchROIHeight = 240;
+                Assert.Equal("Edge Fail", Inspect(form, null));
+                Assert.Equal("05FY", Module.Get<string>(form, "m_strProductionMessage"));
+            }
+            finally { SMIPK.IsManualFailPrio = false; Module.Close(form); }
+        }
+    }
+}
