@@ -61,13 +61,17 @@ namespace IPK.Tests
             IPKForm form = StartAndLearn();
             try
             {
-                // Learning reloads the template: the picture box showing it still draws
+                // Learning reloads the template; the picture that its box shows till the next tick stays whole
                 Ui.OnDialog<LearnMarkingForm>(f => f.Learn());
-                Ui.Run(() =>
+                Image shown = Ui.Run(() =>
                 {
                     Module.Get<ToolStripItem>(form, "LearnMarkingTSBtn").PerformClick();
-                    Module.Control<PictureBox>(form, "TrainDieT1PicBox").Refresh();
+                    PictureBox box = Module.Control<PictureBox>(form, "TrainDieT1PicBox");
+                    Image image = box.Image;
+                    box.Image = null;
+                    return image;
                 });
+                Assert.Equal(240, shown.Width);
                 Assert.True(File.Exists(SMPath.IPK.Test.LearnMCH(0)));
                 Assert.True(File.Exists(SMPath.IPK.Marking.ModelOCV(0)));
                 Assert.Equal(new[] { 0 }, SMIPK.InspectionTemplate.ToArray());
