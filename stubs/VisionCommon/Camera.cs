@@ -5,6 +5,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -31,7 +32,7 @@ namespace VisionCommon
             height = (uint)sensorSize.Height;
         }
 
-        private static string ImagePath { get { return Environment.GetEnvironmentVariable("IPK_CAMERA_IMAGE"); } }
+        internal static string ImagePath { get { return Environment.GetEnvironmentVariable("IPK_CAMERA_IMAGE"); } }
 
         public Size GetSensorSize() { return sensorSize; }
 
@@ -113,7 +114,8 @@ namespace VisionCommon
 
         public string GetCameraSerialNumber(int index) { return index.ToString(); }
 
-        public MIECameraWrapper OpenCamera(int index) { return new MIECameraWrapper(); }
+        // A camera whose image file is not there cannot be opened
+        public MIECameraWrapper OpenCamera(int index) { return File.Exists(MIECameraWrapper.ImagePath) ? new MIECameraWrapper() : null; }
 
         public void CloseCamera(MIECameraWrapper camera) { camera.Close(); }
     }
