@@ -670,6 +670,15 @@ namespace IPK
                                                             int iCount;
                                                             for (iCount = 0; iCount < (SMIPK.StepCount - iForwardCount); iCount++)
                                                             {
+                                                                if (SMMain.IsUseNewIOThread)
+                                                                {
+                                                                    IO.MotorMoveRelativeInReverse_MotorizeLed(VisionCode.IPK);
+                                                                }
+                                                                else
+                                                                {
+                                                                    DPE_IO.MotorMoveRelativeInReverse_MotorizeLed(VisionCode.IPK);
+                                                                }
+
                                                                 SMIPK.StepsMotorizeLED -= 1;
                                                                 RegistryFile.WriteRegistryInt("IPK", "StepsMotorizeLED", Convert.ToInt32(SMIPK.StepsMotorizeLED));
                                                             }
@@ -831,6 +840,15 @@ namespace IPK
                                                     int iCount;
                                                     for (iCount = 0; iCount < (m_maxSearchCount / 2); iCount++)
                                                     {
+                                                        if (SMMain.IsUseNewIOThread)
+                                                        {
+                                                            IO.MotorMoveRelativeInReverse_MotorizeLed(VisionCode.IPK);
+                                                        }
+                                                        else
+                                                        {
+                                                            DPE_IO.MotorMoveRelativeInReverse_MotorizeLed(VisionCode.IPK);
+                                                        }
+
                                                         SMIPK.StepsMotorizeLED -= 1;
                                                         RegistryFile.WriteRegistryInt("IPK", "StepsMotorizeLED", Convert.ToInt32(SMIPK.StepsMotorizeLED));
                                                     }

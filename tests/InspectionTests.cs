@@ -26,7 +26,7 @@ namespace IPK.Tests
 
         // Starts the module with the recipe's inspection values: score checked at 90 % in a search ROI
         // around the unit, and learns template 1 from the unit image through Learn Unit.
-        static IPKForm StartAndLearn()
+        internal static IPKForm StartAndLearn()
         {
             IPKForm form = Module.Start();
             SMIPK.SearchROIOriX = SMIPK.SearchROIOriY = 40;

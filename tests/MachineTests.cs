@@ -127,22 +127,35 @@ namespace IPK.Tests
             finally { SMMain.IsShowCrosshair = false; Module.Close(form); }
         }
 
-        [Fact]
-        public void RepeatabilityOnTheLedStandInFinishesWithItsResult()
+        // With the unit learned but no mark learned, the mark check fails on every pass, so the
+        // worker steps the motorised LED, grabs and inspects again before it reports
+        [Theory]
+        [InlineData("RepeatabilityTSBtn", "RepeatabilityThread")]
+        [InlineData("AutoSearchTSBtn", "AutoSearchThread")]
+        public void MotorisedLedRunStepsTheLedAndShowsItsResult(string button, string thread)
         {
-            SMIPK.IsMotorizeLED = true;
-            IPKForm form = Module.Start();
+            SMIPK.IsMotorizeLED = SMMain.IsUseNewIOThread = true;
+            SMIPK.StepCount = 36;
+            IPKForm form = InspectionTests.StartAndLearn();
             try
             {
+                SMIPK.IsMarkInspection = SMIPK.IsCheckMarkScore = true;
+                SMIPK.StepsMotorizeLED = 10;
+                IO.MotorizeLedStep[VisionCode.IPK] = 10;
                 Label verdict = Module.Control<Label>(form, "OffsetStatusLbl");
-                string shown = Ui.Run(() => verdict.Text);
-                SMIPK.IsMarkInspection = true;
-                Module.Click(form, "RepeatabilityTSBtn");
-                Assert.True(Module.Get<Thread>(form, "RepeatabilityThread").Join(30000));
-                Assert.False(string.IsNullOrEmpty(Module.Get<string>(form, "m_strProductionMessage")));
-                Assert.True(Ui.WaitFor(() => verdict.Text != shown));
+                Ui.Run(() => verdict.Text = "");
+                Module.Click(form, button);
+                Assert.True(Module.Get<Thread>(form, thread).Join(30000));
+                Assert.Equal(SMIPK.StepsMotorizeLED, IO.MotorizeLedStep[VisionCode.IPK]);
+                Assert.Equal("05MY", Module.Get<string>(form, "m_strProductionMessage"));
+                Assert.True(Ui.WaitFor(() => Ui.Run(() => verdict.Text) == "Marking"));
             }
-            finally { SMIPK.IsMotorizeLED = SMIPK.IsMarkInspection = false; Module.Close(form); }
+            finally
+            {
+                SMIPK.IsMotorizeLED = SMMain.IsUseNewIOThread = SMIPK.IsMarkInspection = SMIPK.IsCheckMarkScore = false;
+                SMIPK.StepCount = SMIPK.StepsMotorizeLED = 0;
+                Module.Close(form);
+            }
         }
 
         [Fact]
