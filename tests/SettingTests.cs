@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using VisionCommon;
+using VisionCommon.Learn;
+using Euresys.Open_eVision_1_2;
 using Xunit;
 
 namespace IPK.Tests
@@ -160,6 +162,74 @@ namespace IPK.Tests
                 SMIPK.IsManualFailPrio = SMIPK.IsCheckAngle = SMIPK.IsCheckCrack = false;
                 SMIPK.m_fPassAngle = 0;
                 File.Delete(Recipe("FailCategories.xml"));
+            }
+        }
+            // The other dialogs a host enables: the motorised light's manual step and pin orientation
+        [Fact]
+        public void TheManualLedStepSetInItsDialogIsStoredAndComesBackAfterARestart()
+        {
+            SMIPK.IsMotorizeLED = true;
+            SMIPK.StepCount = 200;
+            IPKForm form = Module.Start();
+            try
+            {
+                Assert.True(Module.Get<ToolStripItem>(form, "StepManualTSBtn").Available);
+                Ui.OnDialog<ManualModeSelectionForm>(dialog =>
+                {
+                    Ui.Find<NumericUpDown>(dialog, "nudStep").Value = 100;
+                    Ui.Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Module.Click(form, "StepManualTSBtn");
+                Assert.Equal(100, SMIPK.StepsMotorizeLED);
+
+                Module.Close(form);
+                SMIPK.StepsMotorizeLED = 0;
+                form = Module.Start();
+                Assert.Equal(100, SMIPK.StepsMotorizeLED);
+            }
+            finally
+            {
+                Module.Close(form);
+                SMIPK.IsMotorizeLED = false;
+                SMIPK.StepCount = SMIPK.StepsMotorizeLED = SMIPK.PreviousStepsMotorizeLED = 0;
+                using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\IPK\IPK", true))
+                    key.DeleteValue("StepsMotorizeLED", false);
+            }
+        }
+
+        [Fact]
+        public void PinOrientationIsLearnedFromItsButtonAndItsCheckIsSaved()
+        {
+            SMMain.IsVerifyPinOrientationDuringLearning = true;
+            IPKForm form = Module.Start();
+            string matcher = SMPath.IPK.Marking.OrientationMCH(SMIPK.TemplateNo);
+            bool had = File.Exists(matcher);
+            try
+            {
+                Assert.True(Module.Get<ToolStripItem>(form, "PinOrientationTSB").Available);
+                Ui.OnDialog<LearnOrientationForm>(dialog => Ui.Find<Button>(dialog, "btnLearn").PerformClick());
+                Module.Click(form, "PinOrientationTSB");
+                Assert.True(File.Exists(matcher));
+                Assert.True(SMIPK.Template[SMIPK.TemplateNo].OrientationMatcher.PatternLearnt);
+
+                Module.Click(form, "SettingTSBtn");
+                Button(form, "OrientationSettingBtn");
+                Assert.True(Ui.Run(() => Module.Control<Panel>(form, "panel2").Visible));
+                Ui.Run(() => Module.Control<CheckBox>(form, "PinOrientationChkBox").Checked = true);
+                Button(form, "btnSaveSettings");
+                Assert.True(SMIPK.IsCheckPinOrientation);
+                Assert.Equal("True", XDocument.Load(Recipe("VisionParameterSetting.xml")).Descendants("IsCheckPinOrientation").Single().Value);
+            }
+            finally
+            {
+                Module.Close(form);
+                SMMain.IsVerifyPinOrientationDuringLearning = SMIPK.IsCheckPinOrientation = false;
+                File.Delete(Recipe("VisionParameterSetting.xml"));
+                if (!had)
+                {
+                    File.Delete(matcher);
+                    SMIPK.Template[SMIPK.TemplateNo].OrientationMatcher = new EMatcher();
+                }
             }
         }
     }
