@@ -164,7 +164,8 @@ namespace IPK.Tests
                 File.Delete(Recipe("FailCategories.xml"));
             }
         }
-            // The other dialogs a host enables: the motorised light's manual step and pin orientation
+
+        // The other dialogs a host enables: the motorised light's manual step and pin orientation
         [Fact]
         public void TheManualLedStepSetInItsDialogIsStoredAndComesBackAfterARestart()
         {
