@@ -54,9 +54,14 @@ namespace IPK
                     {
                         m_VPIPK.Redraw1stSnap(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
                     }
-                    else if (IsShow2ndSnap)
+                    else if (IsShow2ndSnap || IsShowMarking)
                     {
                         m_VPIPK.bwMain2nd.Draw(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
+                    }
+                    else if (IsShowChipping || IsShowCrack || IsShowContam)
+                    {
+                        // The defects that the chip, crack or contamination check found
+                        m_VPIPK.RedrawDefects(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY, IsShowChipping, IsShowCrack, IsShowContam);
                     }
                     else
                     {
@@ -222,7 +227,7 @@ namespace IPK
                         SMIPK.IsCheckOrientation = chbOrientation.Checked;
                     SMIPK.IsCheckNoMark = chbNoMark.Checked;
                     SMIPK.IsCheckMarkScore = chbMarkScore.Checked;
-                    SMIPK.Template[SMIPK.TemplateNo].MarkingThreshold = int.Parse(txbMarkingThreshold.Text);
+                    SMIPK.Template[SMIPK.TemplateNo].MarkingThreshold = trbMarkingThreshold.Value;
                     SMIPK.Template[SMIPK.TemplateNo].ExtraMarkMinArea = float.Parse(txbExtraMarkMinArea.Text);
                     SMIPK.IsCheckExtraMarkMinArea = chbExtraMarkMinArea.Checked;
                     SMIPK.IsCheckExtraMarkMinWidth = chbExtraMarkMinWidth.Checked;
@@ -230,7 +235,7 @@ namespace IPK
                     SMIPK.Template[SMIPK.TemplateNo].ExtraMarkMinWidth = float.Parse(txbExtraMarkMinWidth.Text);
                     SMIPK.Template[SMIPK.TemplateNo].ExtraMarkMinLength = float.Parse(txbExtraMarkMinLength.Text);
                     SMIPK.Template[SMIPK.TemplateNo].ExtraMarkTolerance = int.Parse(txbExtraMarkTolerance.Text);
-                    SMIPK.Template[SMIPK.TemplateNo].ExtraMarkThreshold = int.Parse(txbExtraMarkThreshold.Text);
+                    SMIPK.Template[SMIPK.TemplateNo].ExtraMarkThreshold = trbExtraMarkThreshold.Value;
                 }
 
                 //  Pin Panel
@@ -292,15 +297,16 @@ namespace IPK
                 SMIPK.Template[SMIPK.TemplateNo].CWAreaPctgValue = float.Parse(SetCWAreaPctgTxtBox.Text);
                 SMIPK.Template[SMIPK.TemplateNo].CWLengthValue = float.Parse(SetCWLengthTxtBox.Text);
 
-                // Each threshold track bar mirrors its text box, so the text box alone is read.
-                SMIPK.Template[SMIPK.TemplateNo].CWThresholdValue = int.Parse(CWThresholdTxtBox.Text);
+                // A threshold with a track bar is read from it, which is always in range; the chip
+                // track bar holds the white threshold when white (1) is chosen, the black one otherwise.
+                SMIPK.Template[SMIPK.TemplateNo].CWThresholdValue = CWThresholdTB.Value;
                 SMIPK.m_fMinDieSizeTolerance = float.Parse(SetMinDieSizeTxtBox.Text);
                 SMIPK.m_fMaxDieSizeTolerance = float.Parse(SetMaxDieSizeTxtBox.Text);
-                SMIPK.Template[SMIPK.TemplateNo].ChipInThreshold = int.Parse(ChipThresholdTxtBox.Text);
-                SMIPK.Template[SMIPK.TemplateNo].ChipOutThreshold = int.Parse(ChipOutThresholdTxtBox.Text);
+                SMIPK.Template[SMIPK.TemplateNo].ChipInThreshold = ChipColorComboBox.SelectedIndex == 1 ? int.Parse(ChipThresholdTxtBox.Text) : ChipThresholdTB.Value;
+                SMIPK.Template[SMIPK.TemplateNo].ChipOutThreshold = ChipOutThresholdTB.Value;
                 SMIPK.Template[SMIPK.TemplateNo].MinChipOutLengthValue = float.Parse(txbMinChipOutLength.Text);
                 SMIPK.Template[SMIPK.TemplateNo].MinChipOutWidthValue = float.Parse(txbMinChipOutWidth.Text);
-                SMIPK.Template[SMIPK.TemplateNo].CrackThreshold = int.Parse(CrackThresholdTxtBox.Text);
+                SMIPK.Template[SMIPK.TemplateNo].CrackThreshold = CrackThresholdTB.Value;
 
                 // Crack colour index: 0 is black, 1 is white and 2 is both.
                 SMIPK.Template[SMIPK.TemplateNo].IsBlackWhiteCrack = cmbCrackColor.SelectedIndex == 2;
@@ -310,7 +316,7 @@ namespace IPK
                 SMIPK.WhiteContamThresholdingCompensation = int.Parse(txbWhiteContamComp.Text);
 
                 SMIPK.Template[SMIPK.TemplateNo].PixelSensitivity = int.Parse(PixelSensTxtBox.Text);
-                SMIPK.Template[SMIPK.TemplateNo].ContamThreshold = int.Parse(txbBlackContamThreshold.Text);
+                SMIPK.Template[SMIPK.TemplateNo].ContamThreshold = ContamThresholdTB.Value;
 
                 SMIPK.Template[SMIPK.TemplateNo].MinChipAreaValue = float.Parse(txbMinChipArea.Text);
                 SMIPK.Template[SMIPK.TemplateNo].MinChipWidthValue = float.Parse(txbMinChipWidth.Text);
@@ -321,7 +327,7 @@ namespace IPK
 
                 SMIPK.IsCheckCornerChip1 = chbCornerChip1.Checked;
                 SMIPK.fSettingMaxEdgeDepth = float.Parse(txbMaxEdgeDepth.Text);
-                SMIPK.Template[SMIPK.TemplateNo].CornerChipThreshold = int.Parse(CornerChipThresholdTxtBox.Text);
+                SMIPK.Template[SMIPK.TemplateNo].CornerChipThreshold = CornerChipThresholdTB.Value;
 
                 // The unit buttons hold the unit as their caption.
                 SMIPK.ChipDepthUnit = btnChipDepthUnit.Text;
@@ -350,7 +356,7 @@ namespace IPK
                 SMIPK.Template[SMIPK.TemplateNo].IsBlackWhiteChip = ChipColorComboBox.SelectedIndex == 2;
                 SMIPK.Template[SMIPK.TemplateNo].IsBlackChip = ChipColorComboBox.SelectedIndex == 0;
 
-                SMIPK.Template[SMIPK.TemplateNo].WhiteChipInThreshold = int.Parse(WhiteChipThresholdTxtBox.Text);
+                SMIPK.Template[SMIPK.TemplateNo].WhiteChipInThreshold = ChipColorComboBox.SelectedIndex == 1 ? ChipThresholdTB.Value : int.Parse(WhiteChipThresholdTxtBox.Text);
                 SMIPK.fChipInROILeftCompensation = float.Parse(txbChipROILeft.Text);
                 SMIPK.fChipInROITopCompensation = float.Parse(txbChipROITop.Text);
                 SMIPK.fChipInROIRightCompensation = float.Parse(txbChipROIRight.Text);

@@ -24,12 +24,10 @@ namespace IPK
         /// </summary>
         public void LoadImage(string ImagePath)
         {
-            // The bitmap is opened before the path is lower-cased so the original path is used for
-            // the file system; the lower-cased copy only serves the extension test.
+            // The file system gets the path as given; the lower-cased copy only serves the extension test.
             bitmapOpen = new Bitmap(ImagePath);
-            ImagePath = ImagePath.ToLower();
 
-            if (ImagePath.EndsWith(".bmp"))
+            if (ImagePath.ToLower().EndsWith(".bmp"))
             {
                 if (bitmapOpen.Width == SMIPK.CameraResolutionWidth && bitmapOpen.Height == SMIPK.CameraResolutionHeight)
                 {
@@ -42,7 +40,7 @@ namespace IPK
                 }
             }
 
-            else if (ImagePath.EndsWith(".jpg"))
+            else if (ImagePath.ToLower().EndsWith(".jpg"))
             {
                 if (bitmapOpen.Width == SMIPK.CameraResolutionWidth && bitmapOpen.Height == SMIPK.CameraResolutionHeight)
                 {
@@ -78,9 +76,8 @@ namespace IPK
         public void LoadImage2nd(string ImagePath)
         {
             bitmapOpen = new Bitmap(ImagePath);
-            ImagePath = ImagePath.ToLower();
 
-            if (ImagePath.EndsWith(".bmp"))
+            if (ImagePath.ToLower().EndsWith(".bmp"))
             {
                 if (bitmapOpen.Width == SMIPK.CameraResolutionWidth && bitmapOpen.Height == SMIPK.CameraResolutionHeight)
                 {
@@ -93,7 +90,7 @@ namespace IPK
                 }
             }
 
-            else if (ImagePath.EndsWith(".jpg"))
+            else if (ImagePath.ToLower().EndsWith(".jpg"))
             {
                 if (bitmapOpen.Width == SMIPK.CameraResolutionWidth && bitmapOpen.Height == SMIPK.CameraResolutionHeight)
                 {

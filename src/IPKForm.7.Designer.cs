@@ -1259,6 +1259,7 @@ namespace IPK
             this.TrainDieT4PicBox.Size = new System.Drawing.Size(120, 80);
             this.TrainDieT4PicBox.TabIndex = 4;
             this.TrainDieT4PicBox.TabStop = false;
+            this.TrainDieT4PicBox.DoubleClick += new System.EventHandler(this.TrainDiePicBox_DoubleClick);
             // 
             // TrainDieT3PicBox
             // 
@@ -1268,6 +1269,7 @@ namespace IPK
             this.TrainDieT3PicBox.Size = new System.Drawing.Size(120, 80);
             this.TrainDieT3PicBox.TabIndex = 5;
             this.TrainDieT3PicBox.TabStop = false;
+            this.TrainDieT3PicBox.DoubleClick += new System.EventHandler(this.TrainDiePicBox_DoubleClick);
             // 
             // TrainDieT2PicBox
             // 
@@ -1277,6 +1279,7 @@ namespace IPK
             this.TrainDieT2PicBox.Size = new System.Drawing.Size(120, 80);
             this.TrainDieT2PicBox.TabIndex = 6;
             this.TrainDieT2PicBox.TabStop = false;
+            this.TrainDieT2PicBox.DoubleClick += new System.EventHandler(this.TrainDiePicBox_DoubleClick);
             // 
             // TrainDieT1PicBox
             // 
@@ -1286,6 +1289,7 @@ namespace IPK
             this.TrainDieT1PicBox.Size = new System.Drawing.Size(120, 80);
             this.TrainDieT1PicBox.TabIndex = 7;
             this.TrainDieT1PicBox.TabStop = false;
+            this.TrainDieT1PicBox.DoubleClick += new System.EventHandler(this.TrainDiePicBox_DoubleClick);
             // 
             // TrainDiePicBox
             // 

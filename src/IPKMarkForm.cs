@@ -90,11 +90,11 @@ namespace IPK
             PreviousIsTemplate3Select = SMIPK.Template[3].IsTemplateSelect;
 
             //DISPLAYS TEMPLATE IMAGE
-            using (Stream imgtemp = File.OpenRead(SMPath.IPK.Marking.LearnBMP(0)))
-                m_Image = Image.FromStream(imgtemp);
+            using (Stream imgtemp = File.Exists(SMPath.IPK.Marking.LearnBMP(0)) ? File.OpenRead(SMPath.IPK.Marking.LearnBMP(0)) : null)
+                m_Image = imgtemp == null ? null : Image.FromStream(imgtemp);
             // The boxes are 174 by 150. A 200x120 image exceeds the width, so it is zoomed to fit
             // with its aspect ratio kept. A 100x80 image is shown centred at its native size.
-            if (m_Image.Width > (pbTemplate0.Width) || m_Image.Height > (pbTemplate0.Height))
+            if (m_Image != null && (m_Image.Width > (pbTemplate0.Width) || m_Image.Height > (pbTemplate0.Height)))
             { //if image larger than picturebox, stretch the image to fill entire space
                 pbTemplate0.SizeMode = PictureBoxSizeMode.Zoom;
                 pbTemplate0.Image = m_Image;
@@ -106,9 +106,9 @@ namespace IPK
             }
             // The same fit rule is repeated for templates 1 to 3, each read from its own LearnBMP
             // index.
-            using (Stream imgtemp = File.OpenRead(SMPath.IPK.Marking.LearnBMP(1)))
-                m_Image = Image.FromStream(imgtemp);
-            if (m_Image.Width > (pbTemplate1.Width) || m_Image.Height > (pbTemplate1.Height))
+            using (Stream imgtemp = File.Exists(SMPath.IPK.Marking.LearnBMP(1)) ? File.OpenRead(SMPath.IPK.Marking.LearnBMP(1)) : null)
+                m_Image = imgtemp == null ? null : Image.FromStream(imgtemp);
+            if (m_Image != null && (m_Image.Width > (pbTemplate1.Width) || m_Image.Height > (pbTemplate1.Height)))
             { //if image larger than picturebox, stretch the image to fill entire space
                 pbTemplate1.SizeMode = PictureBoxSizeMode.Zoom;
                 pbTemplate1.Image = m_Image;
@@ -118,9 +118,9 @@ namespace IPK
                 pbTemplate1.SizeMode = PictureBoxSizeMode.CenterImage;
                 pbTemplate1.Image = m_Image;
             }
-            using (Stream imgtemp = File.OpenRead(SMPath.IPK.Marking.LearnBMP(2)))
-                m_Image = Image.FromStream(imgtemp);
-            if (m_Image.Width > (pbTemplate2.Width) || m_Image.Height > (pbTemplate2.Height))
+            using (Stream imgtemp = File.Exists(SMPath.IPK.Marking.LearnBMP(2)) ? File.OpenRead(SMPath.IPK.Marking.LearnBMP(2)) : null)
+                m_Image = imgtemp == null ? null : Image.FromStream(imgtemp);
+            if (m_Image != null && (m_Image.Width > (pbTemplate2.Width) || m_Image.Height > (pbTemplate2.Height)))
             { //if image larger than picturebox, stretch the image to fill entire space
                 pbTemplate2.SizeMode = PictureBoxSizeMode.Zoom;
                 pbTemplate2.Image = m_Image;
@@ -130,9 +130,9 @@ namespace IPK
                 pbTemplate2.SizeMode = PictureBoxSizeMode.CenterImage;
                 pbTemplate2.Image = m_Image;
             }
-            using (Stream imgtemp = File.OpenRead(SMPath.IPK.Marking.LearnBMP(3)))
-                m_Image = Image.FromStream(imgtemp);
-            if (m_Image.Width > (pbTemplate3.Width) || m_Image.Height > (pbTemplate3.Height))
+            using (Stream imgtemp = File.Exists(SMPath.IPK.Marking.LearnBMP(3)) ? File.OpenRead(SMPath.IPK.Marking.LearnBMP(3)) : null)
+                m_Image = imgtemp == null ? null : Image.FromStream(imgtemp);
+            if (m_Image != null && (m_Image.Width > (pbTemplate3.Width) || m_Image.Height > (pbTemplate3.Height)))
             { //if image larger than picturebox, stretch the image to fill entire space
                 pbTemplate3.SizeMode = PictureBoxSizeMode.Zoom;
                 pbTemplate3.Image = m_Image;
@@ -143,11 +143,11 @@ namespace IPK
                 pbTemplate3.Image = m_Image;
             }
             // Empty Pocket...
-            using (Stream imgtemp = File.OpenRead(SMPath.IPK.EmptyPocket.EmptyBMP()))
-                m_Image = Image.FromStream(imgtemp);
+            using (Stream imgtemp = File.Exists(SMPath.IPK.EmptyPocket.EmptyBMP()) ? File.OpenRead(SMPath.IPK.EmptyPocket.EmptyBMP()) : null)
+                m_Image = imgtemp == null ? null : Image.FromStream(imgtemp);
             // The empty-pocket box uses the same fit rule but has no Click or Paint handler, so it
             // is never framed or selectable.
-            if (m_Image.Width > (pbEmptyPocket.Width) || m_Image.Height > (pbEmptyPocket.Height))
+            if (m_Image != null && (m_Image.Width > (pbEmptyPocket.Width) || m_Image.Height > (pbEmptyPocket.Height)))
             { //if image larger than picturebox, stretch the image to fill entire space
                 pbEmptyPocket.SizeMode = PictureBoxSizeMode.Zoom;
                 pbEmptyPocket.Image = m_Image;

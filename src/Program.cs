@@ -31,9 +31,11 @@ namespace IPK
         public static void SetHostValues()
         {
             SMMain.IsIPKVisionON = true;
-            SMMain.CanOfflineTest = SMMain.CanCalibrate = SMMain.CanGrabLive = true;
+            SMMain.CanOfflineTest = SMMain.CanCalibrate = SMMain.CanGrabLive = SMMain.CanLearn = true;
             SMMain.IsUseInspectionSetting = true;
             SMMain.ExitThread = false;
+            SMMain.r_MaxImageCount = SMMain.r_MaxFailImageCount = 10000;
+            SMMain.SaveDefectLog = SMMain.IsSaveInspectionLog = true;
             SMMain.AllVisionPicBoxWidth = 580;
             SMMain.r_Recipe = "Default";
             SMMain.MIECameraCount = 1;

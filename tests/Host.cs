@@ -36,8 +36,8 @@ namespace IPK.Tests
 
         public static void Init() { }
 
-        // A grey 8-bit image of the given size with a dark unit carrying a bright mark
-        public static void SaveUnit(string path, int width, int height, bool withMark)
+        // A grey 8-bit image of the given size with a dark unit carrying a bright mark, and a defect drawn on it
+        public static void SaveUnit(string path, int width, int height, bool withMark, Action<Graphics> defect = null)
         {
             using (var bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb))
             using (var g = Graphics.FromImage(bmp))
@@ -49,6 +49,7 @@ namespace IPK.Tests
                     g.FillRectangle(Brushes.White, width / 2 - 50, height / 2 - 20, 30, 40);
                     g.FillEllipse(Brushes.White, width / 2 + 10, height / 2 - 20, 40, 40);
                 }
+                defect?.Invoke(g);
                 bmp.Save(path, path.EndsWith(".jpg") ? ImageFormat.Jpeg : ImageFormat.Bmp);
             }
         }

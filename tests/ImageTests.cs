@@ -45,7 +45,9 @@ namespace IPK.Tests
             try
             {
                 int w = SMIPK.CameraResolutionWidth, h = SMIPK.CameraResolutionHeight;
-                string bmp = Path.Combine(Host.Root, "drop.bmp"), jpg = Path.Combine(Host.Root, "drop.jpg");
+                // The path is given to the file system as it is named
+                string bmp = Path.Combine(Host.Root, "Dropped", "Drop.bmp"), jpg = Path.Combine(Host.Root, "drop.jpg");
+                Directory.CreateDirectory(Path.GetDirectoryName(bmp));
                 Host.SaveUnit(bmp, w, h, true);
                 Drop(form, bmp);
                 Assert.Equal(w, Main(form).Width);
@@ -114,6 +116,26 @@ namespace IPK.Tests
                 Assert.False(Module.Get<bool>(form, "m_IsLive"));
             }
             finally { Host.SaveUnit(Host.CameraImage, 640, 480, true); Module.Close(form); }
+        }
+
+        [Fact]
+        public void TheSecondSnapViewDrawsTheSecondSnap()
+        {
+            IPKForm form = Module.Start();
+            try
+            {
+                int w = SMIPK.CameraResolutionWidth, h = SMIPK.CameraResolutionHeight;
+                string first = Path.Combine(Host.Root, "first.bmp"), second = Path.Combine(Host.Root, "second.bmp");
+                Host.SaveUnit(first, w, h, true);
+                Host.SaveUnit(second, w, h, false);
+                Module.Call(form, "LoadImage", first);
+                Module.Call(form, "LoadImage2nd", second);
+                Ui.Run(() => Module.Control<RadioButton>(form, "DisplayMarkingRdButton").Checked = true);
+                // The first snap's mark is bright; the second snap has none
+                Color shown = Module.Drawn(form).GetPixel((int)((w / 2 - 35) * SMIPK.DisplayZoomScaleX), (int)(h / 2 * SMIPK.DisplayZoomScaleY));
+                Assert.InRange(shown.R, 35, 45);
+            }
+            finally { Module.Close(form); }
         }
 
         [Fact]

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -106,6 +108,56 @@ namespace IPK.Tests
             finally { SMMain.SaveDefectLog = false; Module.Close(form); }
         }
 
+        // Units with a defect drawn on the die (x 160..319, y 180..299 of the image): a notch at the
+        // top left corner, a 71-pixel line, a white blob; and one without the mark
+        [Fact]
+        public void TheDieChecksFindAChipACrackAContaminationAndAMissingMark()
+        {
+            string notch = Path.Combine(Host.Root, "notch.bmp"), line = Path.Combine(Host.Root, "line.bmp"), blob = Path.Combine(Host.Root, "blob.bmp");
+            Host.SaveUnit(notch, 480, 480, true, g => g.FillRectangle(new SolidBrush(Color.FromArgb(200, 200, 200)), 160, 180, 20, 20));
+            Host.SaveUnit(line, 480, 480, true, g => g.FillRectangle(new SolidBrush(Color.FromArgb(150, 150, 150)), 170, 288, 71, 2));
+            Host.SaveUnit(blob, 480, 480, true, g => g.FillRectangle(Brushes.White, 290, 190, 12, 12));
+            SMIPK.IsMarkInspection = true;
+            IPKForm form = StartAndLearn();
+            TemplateInfo template = SMIPK.Template[0];
+            try
+            {
+                Ui.OnDialog<LearnMarkingForm>(f => f.Learn());
+                Module.Click(form, "LearnMarkingTSBtn");
+                template.IsBlackChip = SMIPK.IsWhiteFont = true;
+                template.ChipInThreshold = template.CrackThreshold = template.ContamThreshold = 120;
+                template.MarkingThreshold = 230;
+                SMIPK.IsCheckRedZoneChip = SMIPK.IsCheckChipWidth = SMIPK.IsCheckCrack = SMIPK.IsCheckContam = SMIPK.IsCheckContamArea = SMIPK.IsCheckNoMark = true;
+                // A unit without its mark still matches the learned one at half the score
+                SMIPK.m_fPassScore = 0.5f;
+                Module.Call(form, "LoadEnvironment");
+                CalibrationInfo calibration = Module.Get<VisionProcess>(form, "m_VPIPK").Calibration;
+                float pw = calibration.PixelWidth_um, ph = calibration.PixelHeight_um;
+                Func<string, string> label = name => Ui.Run(() => Module.Control<Label>(form, name).Text);
+
+                Assert.Equal("Pass", Inspect(form, Unit));
+                Assert.Equal("Chip In", Inspect(form, notch));
+                Assert.Equal((20 * pw).ToString("0.00 um"), label("lblChipInWidth"));
+                Assert.Equal("Crack", Inspect(form, line));
+                Assert.Equal(((float)Math.Sqrt(71 * 71 + 2 * 2) * pw).ToString("0.00 um"), label("lblCrackResult"));
+                // The crack view draws the line's box over the image
+                Ui.Run(() => Module.Control<RadioButton>(form, "DisplayCrackRdButton").Checked = true);
+                Bitmap drawn = Module.Drawn(form);
+                int x = (int)(170 * SMIPK.DisplayZoomScaleX), y = (int)(288 * SMIPK.DisplayZoomScaleY);
+                Assert.Contains(Color.Red.ToArgb(), from dx in new[] { -1, 0, 1 } from dy in new[] { -1, 0, 1 } select drawn.GetPixel(x + dx, y + dy).ToArgb());
+                Assert.Equal("Contam", Inspect(form, blob));
+                Assert.Equal((144 * pw * ph).ToString("0.00 um²"), label("lblContamResult"));
+                Assert.Equal("No Mark", Inspect(form, NoMark));
+            }
+            finally
+            {
+                SMIPK.IsMarkInspection = SMIPK.IsWhiteFont = SMIPK.IsCheckRedZoneChip = SMIPK.IsCheckChipWidth = SMIPK.IsCheckCrack = false;
+                SMIPK.IsCheckContam = SMIPK.IsCheckContamArea = SMIPK.IsCheckNoMark = template.IsBlackChip = false;
+                template.ChipInThreshold = template.CrackThreshold = template.ContamThreshold = template.MarkingThreshold = 0;
+                Module.Close(form);
+            }
+        }
+
         [Fact]
         public void ManualStepsAndAutorunRunsThroughTheImageFolder()
         {
@@ -143,9 +195,9 @@ namespace IPK.Tests
                 {
                     handler.ReceiveTimeout = 20000;
                     Assert.True(Ui.WaitFor(() => Module.Get<SynServerComm>(form, "m_WinsockServer").SocketVision5 != null));
-                    // Two units from the camera: each is answered; the first is saved and counted
-                    // when the second arrives
-                    foreach (int unit in new[] { 1, 2 })
+                    // Three units from the camera: each is answered; each is saved, under its own
+                    // number, and counted when the next arrives
+                    foreach (int unit in new[] { 1, 2, 3 })
                     {
                         SMIPK.m_bIOProduction = SMIPK.m_bEntryMethod = true;
                         var reply = new byte[16];
@@ -154,8 +206,8 @@ namespace IPK.Tests
                     }
                 }
                 Assert.Equal(1, DigitalInputOutput.GetOutput(VisionCommon.VisionIO.IPK.Ready.IO));
-                Assert.Single(Directory.GetFiles(passFolder));
-                Assert.Equal(passes + 1, SMIPK.PassCounter);
+                Assert.Equal(2, Directory.GetFiles(passFolder).Length);
+                Assert.Equal(passes + 2, SMIPK.PassCounter);
             }
             finally
             {

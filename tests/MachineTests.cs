@@ -30,9 +30,9 @@ namespace IPK.Tests
             return path;
         }
 
-        static void Press(IPKForm form, string handler)
+        static void Press(IPKForm form, string handler, float x = 0, float y = 0)
         {
-            Module.Call(form, handler, null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Module.Call(form, handler, null, new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(x), (int)Math.Round(y), 0));
         }
 
         [Fact]
@@ -62,6 +62,43 @@ namespace IPK.Tests
                 Assert.EndsWith(",500.00,500.00", log[log.Length - 1]);
             }
             finally { Ui.Answer = DialogResult.OK; Module.Close(form); }
+        }
+
+        [Fact]
+        public void ACircleGaugeDraggedOntoADiscMeasuresItsDistanceToTheOther()
+        {
+            IPKForm form = Module.Start();
+            VisionProcess vp = Module.Get<VisionProcess>(form, "m_VPIPK");
+            try
+            {
+                // Two dark discs 100 pixels apart, the first under gauge 1
+                int w = SMIPK.CameraResolutionWidth, h = SMIPK.CameraResolutionHeight;
+                string path = Path.Combine(Host.Root, "discs.bmp");
+                using (var bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb))
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.FromArgb(220, 220, 220));
+                    g.FillEllipse(Brushes.Black, w / 2 - 20, h / 2 - 20, 40, 40);
+                    g.FillEllipse(Brushes.Black, w / 2 - 120, h / 2 - 20, 40, 40);
+                    bmp.Save(path, ImageFormat.Bmp);
+                }
+                Ui.Run(() => form.LoadImage(path));
+                Module.Click(form, "CalibrationTSBtn");
+                Ui.Run(() => Module.Control<CheckBox>(form, "ShowCircleGaugeChkBox").Checked = true);
+                string before = Ui.Run(() => Module.Control<Label>(form, "DistanceTxtLbl").Text);
+
+                // Pressed on gauge 2's centre as drawn, then dragged onto the second disc
+                float zoom = SMIPK.DisplayZoomScaleX;
+                Press(form, "RedrawPicBox_MouseDown", vp.CalibrationCircleGauge2.CenterX * zoom, vp.CalibrationCircleGauge2.CenterY * zoom);
+                Press(form, "RedrawPicBox_MouseMove", (w / 2 - 100) * zoom, h / 2 * zoom);
+                Press(form, "RedrawPicBox_MouseUp", (w / 2 - 100) * zoom, h / 2 * zoom);
+                Assert.Equal(w / 2, vp.CalibrationCircleGauge1.CenterX);
+                Assert.InRange(vp.CalibrationCircleGauge2.MeasuredCircle.CenterX, w / 2 - 101, w / 2 - 99);
+                string distance = Ui.Run(() => Module.Control<Label>(form, "DistanceTxtLbl").Text);
+                Assert.NotEqual(before, distance);
+                Assert.InRange(int.Parse(distance), 99 * vp.Calibration.PixelWidth_um, 101 * vp.Calibration.PixelWidth_um);
+            }
+            finally { Module.Close(form); }
         }
 
         [Fact]

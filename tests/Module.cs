@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -38,6 +39,25 @@ namespace IPK.Tests
         public static T Control<T>(IPKForm form, string name) where T : Control
         {
             return Get<T>(form, name);
+        }
+
+        // What the display loop draws on its next tick, caught in a bitmap in place of the picture box
+        public static Bitmap Drawn(IPKForm form)
+        {
+            var bitmap = new Bitmap(800, 800);
+            FieldInfo field = typeof(IPKForm).GetField("m_gRedraw", All);
+            Ui.Run(() =>
+            {
+                object shown = field.GetValue(form);
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    field.SetValue(form, g);
+                    VisionCommon.SMIPK.IsUpdateUI = true;
+                    Call(form, "UpdateTimer_Tick", form, EventArgs.Empty);
+                }
+                field.SetValue(form, shown);
+            });
+            return bitmap;
         }
 
         public static void Click(IPKForm form, string name)

@@ -55,6 +55,8 @@ namespace IPK.Tests
                 Ui.Run(() => Module.Control<ComboBox>(form, "ChipColorComboBox").SelectedIndex = 0);
                 Drag(Module.Control<TrackBar>(form, "ChipThresholdTB"), 77);
                 Assert.Equal("77", Module.Control<TextBox>(form, "ChipThresholdTxtBox").Text);
+                // A value out of the slider's range, typed: the slider keeps its own
+                Ui.Run(() => Module.Control<TextBox>(form, "ChipThresholdTxtBox").Text = "300");
                 Button(form, "btnSaveSettings");
                 Assert.Equal("77", Template("VisionParameterSetting.xml", 0).Element("ChipInThreshold").Value);
 
@@ -68,6 +70,24 @@ namespace IPK.Tests
                 Module.Close(form);
                 File.Delete(Recipe("VisionParameterSetting.xml"));
             }
+        }
+
+        [Fact]
+        public void APreviewOfAFoundUnitThresholdsTheUnit()
+        {
+            IPKForm form = InspectionTests.StartAndLearn();
+            try
+            {
+                Module.Click(form, "SettingTSBtn");
+                Button(form, "GoChipSettingBtn");
+                Ui.Run(() => Module.Control<ComboBox>(form, "ChipColorComboBox").SelectedIndex = 0);
+                Drag(Module.Control<TrackBar>(form, "ChipThresholdTB"), 100);
+                // The unit's body dark, its mark bright
+                EImageBW8 preview = Module.Get<VisionProcess>(form, "m_VPIPK").bwCalibration;
+                Assert.Equal(0, preview.GetPixel(170, 290).Value);
+                Assert.Equal(255, preview.GetPixel(205, 240).Value);
+            }
+            finally { Module.Close(form); }
         }
 
         [Fact]
@@ -96,25 +116,29 @@ namespace IPK.Tests
             IPKForm form = Module.Start();
             try
             {
-                // Four learned templates and a learned empty pocket
+                // Template 1 learned; the others and the empty pocket not
                 for (int i = 0; i < 4; i++)
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(SMPath.IPK.Marking.LearnBMP(i)));
-                    Host.SaveUnit(SMPath.IPK.Marking.LearnBMP(i), 100, 80, true);
+                    File.Delete(SMPath.IPK.Marking.LearnBMP(i));
                     SMIPK.Template[i].IsTemplateSelect = true;
                 }
                 Directory.CreateDirectory(Path.GetDirectoryName(SMPath.IPK.EmptyPocket.EmptyBMP()));
-                Host.SaveUnit(SMPath.IPK.EmptyPocket.EmptyBMP(), 100, 80, false);
+                File.Delete(SMPath.IPK.EmptyPocket.EmptyBMP());
+                Host.SaveUnit(SMPath.IPK.Marking.LearnBMP(0), 100, 80, true);
 
+                bool shown = false;
                 Ui.OnDialog<IPKMarkForm>(dialog =>
                 {
-                    Ui.Find<CheckBox>(dialog, "cbTemplate1").Checked = false;
+                    shown = Ui.Find<CheckBox>(dialog, "cbTemplate0").Checked && !Ui.Find<CheckBox>(dialog, "cbTemplate1").Checked;
                     Ui.Find<Button>(dialog, "btnClose").PerformClick();
                 });
                 Ui.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(Module.Control<PictureBox>(form, "TrainDiePicBox"), new object[] { EventArgs.Empty }));
+                    .Invoke(Module.Control<PictureBox>(form, "TrainDieT1PicBox"), new object[] { EventArgs.Empty }));
+                Assert.True(shown);
+                // The templates without a picture are turned off, and the recipe says so
+                Assert.Equal("True", Template("TemplateRecipe.xml", 0).Element("IsTemplateSelect").Value);
                 Assert.Equal("False", Template("TemplateRecipe.xml", 1).Element("IsTemplateSelect").Value);
-                Assert.Equal("True", Template("TemplateRecipe.xml", 2).Element("IsTemplateSelect").Value);
             }
             finally
             {

@@ -40,6 +40,8 @@ namespace Euresys.Open_eVision_1_2
         public bool PatternLearnt { get { return pattern != null; } }
         public int PatternWidth { get { return patternWidth; } }
         public int PatternHeight { get { return patternHeight; } }
+        /// <summary>The learned pixels, row after row.</summary>
+        internal byte[] Pattern { get { return pattern; } }
         public int NumPositions { get { return found.Count; } }
 
         public EFoundPattern GetPosition(int index)

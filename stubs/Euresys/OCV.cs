@@ -73,6 +73,12 @@ namespace Euresys.Open_eVision_1_2
             tx.Height = b.H;
         }
 
+        /// <summary>The pixels of the text's box as learned, row after row.</summary>
+        internal byte[] LearnedPixels(int text)
+        {
+            return texts[text].Box.Pixels;
+        }
+
         /// <summary>A point of the text's box where it was last found: (-1,-1) top-left, (1,1) bottom-right.</summary>
         public void GetTextPoint(int text, ref int x, ref int y, float relX, float relY)
         {
