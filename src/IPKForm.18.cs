@@ -425,10 +425,10 @@ namespace IPK
                     m_VPIPK.CrossHairROIHandler = m_VPIPK.CrosshairROI.HitTest(m_ClickPoint.X, m_ClickPoint.Y);
                     if (ShowCircleGaugeChkBox.Checked == true)
                     {
-                        // The gauges take the cursor position scaled back by m_DisplayZoomScale
-                        // rather than in image pixels.
-                        m_VPIPK.CalibrationCircleGauge1.SetCursor((int)(m_ClickPoint.X * m_DisplayZoomScale), (int)(m_ClickPoint.Y * m_DisplayZoomScale));
-                        m_VPIPK.CalibrationCircleGauge2.SetCursor((int)(m_ClickPoint.X * m_DisplayZoomScale), (int)(m_ClickPoint.Y * m_DisplayZoomScale));
+                        // The gauges take the cursor position in display pixels, scaled by the
+                        // current zoom, rather than in image pixels.
+                        m_VPIPK.CalibrationCircleGauge1.SetCursor((int)(m_ClickPoint.X * SMIPK.DisplayZoomScaleX), (int)(m_ClickPoint.Y * SMIPK.DisplayZoomScaleX));
+                        m_VPIPK.CalibrationCircleGauge2.SetCursor((int)(m_ClickPoint.X * SMIPK.DisplayZoomScaleX), (int)(m_ClickPoint.Y * SMIPK.DisplayZoomScaleX));
                         // If both gauges are hit, only gauge 1 takes the handle.
                         if (m_VPIPK.CalibrationCircleGauge1.HitTest(true))
                         {

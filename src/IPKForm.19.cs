@@ -43,10 +43,10 @@ namespace IPK
                     }
                     else if (m_VPIPK.CalibrationCircleGaugeHandle1 != 0 && ShowCircleGaugeChkBox.Checked)
                     {
-                        // The circle gauge is dragged with the image point multiplied by
-                        // m_DisplayZoomScale, unlike the ROIs above, which take m_ClickPoint as it
+                        // The circle gauge is dragged with the image point multiplied by the
+                        // current zoom, unlike the ROIs above, which take m_ClickPoint as it
                         // is.
-                        m_VPIPK.CalibrationCircleGauge1.Drag((int)(m_ClickPoint.X * m_DisplayZoomScale), (int)(m_ClickPoint.Y * m_DisplayZoomScale));
+                        m_VPIPK.CalibrationCircleGauge1.Drag((int)(m_ClickPoint.X * SMIPK.DisplayZoomScaleX), (int)(m_ClickPoint.Y * SMIPK.DisplayZoomScaleX));
                         m_VPIPK.RedrawCircleGauge(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
 
                         // The label shows the pixel distance between the two measured circle
@@ -59,7 +59,7 @@ namespace IPK
                     }
                     else if (m_VPIPK.CalibrationCircleGaugeHandle2 != 0 && ShowCircleGaugeChkBox.Checked)
                     {
-                        m_VPIPK.CalibrationCircleGauge2.Drag((int)(m_ClickPoint.X * m_DisplayZoomScale), (int)(m_ClickPoint.Y * m_DisplayZoomScale));
+                        m_VPIPK.CalibrationCircleGauge2.Drag((int)(m_ClickPoint.X * SMIPK.DisplayZoomScaleX), (int)(m_ClickPoint.Y * SMIPK.DisplayZoomScaleX));
                         m_VPIPK.RedrawCircleGauge(m_gRedraw, SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
 
                         DistanceTxtLbl.Text = Convert.ToInt32(Geometry.Distance(m_VPIPK.CalibrationCircleGauge1.MeasuredCircle.CenterX,

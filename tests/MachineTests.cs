@@ -84,16 +84,18 @@ namespace IPK.Tests
                 }
                 Ui.Run(() => form.LoadImage(path));
                 Module.Click(form, "CalibrationTSBtn");
+                Ui.Click(form, "btnZoomIn");
                 Ui.Run(() => Module.Control<CheckBox>(form, "ShowCircleGaugeChkBox").Checked = true);
                 string before = Ui.Run(() => Module.Control<Label>(form, "DistanceTxtLbl").Text);
 
-                // Pressed on gauge 2's centre as drawn, then dragged onto the second disc
+                // Zoomed in, pressed on gauge 2's centre as drawn, then dragged onto the second disc
                 float zoom = SMIPK.DisplayZoomScaleX;
                 Press(form, "RedrawPicBox_MouseDown", vp.CalibrationCircleGauge2.CenterX * zoom, vp.CalibrationCircleGauge2.CenterY * zoom);
                 Press(form, "RedrawPicBox_MouseMove", (w / 2 - 100) * zoom, h / 2 * zoom);
                 Press(form, "RedrawPicBox_MouseUp", (w / 2 - 100) * zoom, h / 2 * zoom);
                 Assert.Equal(w / 2, vp.CalibrationCircleGauge1.CenterX);
-                Assert.InRange(vp.CalibrationCircleGauge2.MeasuredCircle.CenterX, w / 2 - 101, w / 2 - 99);
+                Assert.InRange(vp.CalibrationCircleGauge2.CenterX, w / 2 - 101, w / 2 - 99);
+                Assert.InRange(vp.CalibrationCircleGauge2.CenterY, h / 2 - 1, h / 2 + 1);
                 string distance = Ui.Run(() => Module.Control<Label>(form, "DistanceTxtLbl").Text);
                 Assert.NotEqual(before, distance);
                 Assert.InRange(int.Parse(distance), 99 * vp.Calibration.PixelWidth_um, 101 * vp.Calibration.PixelWidth_um);
