@@ -148,13 +148,29 @@ namespace IPK.Tests
                 Assert.Equal("Contam", Inspect(form, blob));
                 Assert.Equal((144 * pw * ph).ToString("0.00 um²"), label("lblContamResult"));
                 Assert.Equal("No Mark", Inspect(form, NoMark));
+
+                // White contamination saved on the Setting page: the white blob fails with its area on the Die Back row
+                Module.Click(form, "SettingTSBtn");
+                Ui.Run(() =>
+                {
+                    Module.Control<CheckBox>(form, "ContamChkBox").Checked = false;
+                    Module.Control<CheckBox>(form, "AdhesiveChkBox").Checked = Module.Control<CheckBox>(form, "CWAreaChkBox").Checked = true;
+                    Module.Control<TextBox>(form, "SetCWAreaTxtBox").Text = "100";
+                });
+                SettingTests.Drag(Module.Control<TrackBar>(form, "CWThresholdTB"), 230);
+                SettingTests.Button(form, "btnSaveSettings");
+                Module.Click(form, "SettingTSBtn");
+                Assert.Equal("Adhesive", Inspect(form, blob));
+                Assert.Equal("05NY", Module.Get<string>(form, "m_strProductionMessage"));
+                Assert.Equal((144 * pw * ph).ToString("0.00 μm²"), label("lblDieBackResult"));
             }
             finally
             {
                 SMIPK.IsMarkInspection = SMIPK.IsWhiteFont = SMIPK.IsCheckRedZoneChip = SMIPK.IsCheckChipWidth = SMIPK.IsCheckCrack = false;
-                SMIPK.IsCheckContam = SMIPK.IsCheckContamArea = SMIPK.IsCheckNoMark = template.IsBlackChip = false;
-                template.ChipInThreshold = template.CrackThreshold = template.ContamThreshold = template.MarkingThreshold = 0;
+                SMIPK.IsCheckContam = SMIPK.IsCheckContamArea = SMIPK.IsCheckNoMark = template.IsBlackChip = SMIPK.IsCheckAdhesive = SMIPK.IsCheckCWArea = false;
+                template.ChipInThreshold = template.CrackThreshold = template.ContamThreshold = template.MarkingThreshold = template.CWThresholdValue = 0;
                 Module.Close(form);
+                File.Delete(SettingTests.Recipe("VisionParameterSetting.xml"));
             }
         }
 

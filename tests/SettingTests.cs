@@ -18,7 +18,7 @@ namespace IPK.Tests
     [Collection("UI")]
     public class SettingTests
     {
-        static string Recipe(string name)
+        internal static string Recipe(string name)
         {
             return Path.Combine(Host.Root, "data", "Recipe", "Default", name);
         }
@@ -28,13 +28,13 @@ namespace IPK.Tests
             return XDocument.Load(Recipe(file)).Root.Elements("Template").Single(t => (int)t.Attribute("Index") == index);
         }
 
-        static void Button(IPKForm form, string name)
+        internal static void Button(IPKForm form, string name)
         {
             Ui.Run(() => Module.Control<Button>(form, name).PerformClick());
         }
 
         // A user's drag of the slider: the value, then the Scroll event
-        static void Drag(TrackBar bar, int value)
+        internal static void Drag(TrackBar bar, int value)
         {
             Ui.Run(() =>
             {
