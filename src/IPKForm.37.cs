@@ -112,6 +112,23 @@ namespace IPK
                         RegistryFile.WriteRegistryString("IPK", "ReinspectImageCounter", TotalReinspectImageCounter);
                     }
                 }
+
+                // The Camera page follows the lens; a split move (trbZoom_MouseUp / trbFocus_MouseUp)
+                // writes its rest once its first step has arrived.
+                if (SMIPK.IsCameraMode && SMIPK.IsConnectMotor)
+                {
+                    ReadMotorLocationState();
+                    if (m_b2StepMotorizedZoom && ZoomLocation == tempZoom1)
+                    {
+                        m_b2StepMotorizedZoom = false;
+                        MotorControl.USBConnectionWrite(USBMotorControllerHandle, 0x10, ref tempZoom);
+                    }
+                    if (m_b2StepMotorizedFocus && FocusLocation == tempFocus1)
+                    {
+                        m_b2StepMotorizedFocus = false;
+                        MotorControl.USBConnectionWrite(USBMotorControllerHandle, 0x20, ref tempFocus);
+                    }
+                }
             }
             catch (Exception ex)
             {

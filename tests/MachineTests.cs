@@ -137,6 +137,41 @@ namespace IPK.Tests
         }
 
         [Fact]
+        public void AZoomStepIsReadBackFromTheLensAndSaved()
+        {
+            // The host's lens values: the newer board by its serial number, homed once the module is up
+            SMMain.NewMotorizedBoard = true;
+            SMMain.MotorizedHomingCounter = 1;
+            SMIPK.MotorBSerialNum = "B";
+            IPKForm form = Module.Start();
+            try
+            {
+                SMIPK.IsHomingDone = false;
+                SMIPK.IsStartHoming = true;
+                Assert.True(Ui.WaitFor(() => SMIPK.IsHomingDone) && SMIPK.IsConnectMotor);
+                Navitar.Controller lens = Module.Get<Navitar.Controller>(form, "m_NavitarSDKController");
+                Module.Click(form, "CameraTSBtn");
+                Press(form, "ZoomPlusBtn_MouseDown");
+                Press(form, "ZoomPlusBtn_MouseUp");
+                int zoom = lens.Read(0x12);
+                Assert.NotEqual(SMIPK.ZoomLocation, zoom);
+                Assert.True(Ui.WaitFor(() => Ui.Run(() => Module.Control<Label>(form, "ZoomReadingLbl").Text) == zoom.ToString()));
+                Ui.Click(form, "btnSaveCamera");
+                Assert.Equal(zoom, SMIPK.ZoomLocation);
+                SMIPK.ZoomLocation = 0;
+                RecipeFile.ReadVisionRecipeXML();
+                Assert.Equal(zoom, SMIPK.ZoomLocation);
+                Assert.Equal(zoom, lens.Read(0x12));
+            }
+            finally
+            {
+                SMMain.NewMotorizedBoard = SMIPK.IsConnectMotor = false;
+                SMMain.MotorizedHomingCounter = 0;
+                Module.Close(form);
+            }
+        }
+
+        [Fact]
         public void CrosshairNudgeSurvivesARestart()
         {
             SMMain.IsShowCrosshair = true;
