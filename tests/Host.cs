@@ -36,14 +36,14 @@ namespace IPK.Tests
 
         public static void Init() { }
 
-        // A grey 8-bit image of the given size with a dark unit carrying a bright mark, and a defect drawn on it
-        public static void SaveUnit(string path, int width, int height, bool withMark, Action<Graphics> defect = null)
+        // A grey 8-bit image of the given size with a dark unit (160 x 120 unless given) carrying a bright mark, and a defect drawn on it
+        public static void SaveUnit(string path, int width, int height, bool withMark, Action<Graphics> defect = null, int unitWidth = 160, int unitHeight = 120)
         {
             using (var bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb))
             using (var g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.FromArgb(200, 200, 200));
-                g.FillRectangle(new SolidBrush(Color.FromArgb(40, 40, 40)), width / 2 - 80, height / 2 - 60, 160, 120);
+                g.FillRectangle(new SolidBrush(Color.FromArgb(40, 40, 40)), (width - unitWidth) / 2, (height - unitHeight) / 2, unitWidth, unitHeight);
                 if (withMark)
                 {
                     g.FillRectangle(Brushes.White, width / 2 - 50, height / 2 - 20, 30, 40);

@@ -109,11 +109,12 @@ namespace IPK.Tests
         }
 
         // Units with a defect drawn on the die (x 160..319, y 180..299 of the image): a notch at the
-        // top left corner, a 71-pixel line, a white blob; and one without the mark
+        // top left corner, a 71-pixel line, a white blob; and one without the mark; then a unit that fills
+        // the train ROI (x, y 120..359) with the white blob on it
         [Fact]
         public void TheDieChecksFindAChipACrackAContaminationAndAMissingMark()
         {
-            string notch = Path.Combine(Host.Root, "notch.bmp"), line = Path.Combine(Host.Root, "line.bmp"), blob = Path.Combine(Host.Root, "blob.bmp");
+            string notch = Path.Combine(Host.Root, "notch.bmp"), alone = Path.Combine(Host.Root, "alone.bmp"), line = Path.Combine(Host.Root, "line.bmp"), blob = Path.Combine(Host.Root, "blob.bmp");
             Host.SaveUnit(notch, 480, 480, true, g => g.FillRectangle(new SolidBrush(Color.FromArgb(200, 200, 200)), 160, 180, 20, 20));
             Host.SaveUnit(line, 480, 480, true, g => g.FillRectangle(new SolidBrush(Color.FromArgb(150, 150, 150)), 170, 288, 71, 2));
             Host.SaveUnit(blob, 480, 480, true, g => g.FillRectangle(Brushes.White, 290, 190, 12, 12));
@@ -148,6 +149,15 @@ namespace IPK.Tests
                 Assert.Equal("Contam", Inspect(form, blob));
                 Assert.Equal((144 * pw * ph).ToString("0.00 um²"), label("lblContamResult"));
                 Assert.Equal("No Mark", Inspect(form, NoMark));
+
+                // Learned from a unit that fills the train ROI, the pattern is the die alone with its mark: the blob away from the mark is still measured
+                Host.SaveUnit(alone, 480, 480, true, null, 240, 240);
+                Host.SaveUnit(blob, 480, 480, true, g => g.FillRectangle(Brushes.White, 290, 190, 12, 12), 240, 240);
+                Module.Call(form, "LoadImage", alone);
+                Ui.OnDialog<LearnPackageForm>(f => f.Learn());
+                Module.Click(form, "LearnTSBtn");
+                Assert.Equal("Contam", Inspect(form, blob));
+                Assert.Equal((144 * pw * ph).ToString("0.00 um²"), label("lblContamResult"));
 
                 // White contamination saved on the Setting page: the white blob fails with its area on the Die Back row
                 Module.Click(form, "SettingTSBtn");
