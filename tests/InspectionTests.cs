@@ -108,6 +108,26 @@ namespace IPK.Tests
             finally { SMMain.SaveDefectLog = false; Module.Close(form); }
         }
 
+        // The die size check against a nominal of the learned unit's size: a unit 20 px wider fails it
+        [Fact]
+        public void AUnitWiderThanTheNominalFailsTheDieSizeCheck()
+        {
+            string wide = Path.Combine(Host.Root, "wide.bmp");
+            Host.SaveUnit(wide, 480, 480, true, null, 180);
+            IPKForm form = StartAndLearn();
+            try
+            {
+                CalibrationInfo calibration = Module.Get<VisionProcess>(form, "m_VPIPK").Calibration;
+                SMMain.fDieWidth = 160 * calibration.PixelWidth_um;
+                SMMain.fDieHeight = 120 * calibration.PixelHeight_um;
+                SMIPK.IsCheckDieSize = true;
+                SMIPK.m_fMinDieSizeTolerance = SMIPK.m_fMaxDieSizeTolerance = 100;
+                Assert.Equal("Pass", Inspect(form, Unit));
+                Assert.Equal("Die Size", Inspect(form, wide));
+            }
+            finally { SMIPK.IsCheckDieSize = false; Module.Close(form); }
+        }
+
         // Units with a defect drawn on the die (x 160..319, y 180..299 of the image): a notch at the
         // top left corner, a 71-pixel line, a white blob; and one without the mark; then a unit that fills
         // the train ROI (x, y 120..359) with the white blob on it
