@@ -87,10 +87,26 @@ namespace IPK
 
                         if (m_CurrentCamera != null)
                         {
-                            // A failed second-snap grab is ignored. bwMain2nd then keeps its
-                            // previous content.
-                            if (SDKGrab() == false)
+                            // A failed second-snap grab is retried once. If both attempts fail,
+                            // marking settings are restored and the cycle ends before bwMain2nd is used.
+                            if (SDKGrab() == false && SDKGrab() == false)
                             {
+                                SMMain.SendDebugMsg(SMIPK.VisionName + " 2nd Snap: Fail Snap");
+                                SMMain.SendStatusMsg(SMIPK.VisionName + " 2nd Snap: Fail Snap");
+                                SetCameraGainShutter(SMIPK.CameraGain, SMIPK.CameraShutter);
+                                if (SMMain.IsIPKSPON)
+                                {
+                                    LEDI_Control.SetIntensity(LightSourceCode.IPKSP, Convert.ToByte(SMIPK.IPKSPIntensity));
+                                }
+                                if (SMMain.IsIPKDLON)
+                                {
+                                    LEDI_Control.SetIntensity(LightSourceCode.IPKDL, Convert.ToByte(SMIPK.IPKDLIntensity));
+                                }
+                                if (RepeatabilityThread != null && RepeatabilityThread.IsAlive)
+                                {
+                                    RepeatabilityThread.Abort();
+                                }
+                                return;
                             }
                             else
                             {
@@ -964,11 +980,11 @@ namespace IPK
                                             OrgY = OrgY - m_VPIPK.ROIOrientation.OrgY;
                                             EndX = m_VPIPK.ROIOrientation.OrgX + m_VPIPK.ROIOrientation.Width - EndX;
                                             EndY = m_VPIPK.ROIOrientation.OrgY + m_VPIPK.ROIOrientation.Height - EndY;
-                                            if (OrgX * (m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                            if (OrgX * (m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                                 IfMotorLedReverseMarkingFail = true;
                                             if (OrgY * (m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
                                                 IfMotorLedReverseMarkingFail = true;
-                                            if (EndX * (m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                            if (EndX * (m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                                 IfMotorLedReverseMarkingFail = true;
                                             if (EndY * (m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
                                                 IfMotorLedReverseMarkingFail = true;
@@ -995,7 +1011,7 @@ namespace IPK
                                         PkgCenterOrgX = Math.Abs(SMIPK.m_DifferentX - (((OrgX + EndX) / 2) - m_VPIPK.ROIOrientation.OrgX));
                                         PkgCenterOrgY = Math.Abs(SMIPK.m_DifferentY - (((OrgY + EndY) / 2) - m_VPIPK.ROIOrientation.OrgY));
 
-                                        if (PkgCenterOrgX * (m_VPIPK.Calibration.PixelHeight_um) > SMIPK.MarkShiftEdgeLimit)
+                                        if (PkgCenterOrgX * (m_VPIPK.Calibration.PixelWidth_um) > SMIPK.MarkShiftEdgeLimit)
                                             IfMotorLedReverseMarkingFail = true;
                                         if (PkgCenterOrgY * (m_VPIPK.Calibration.PixelHeight_um) > SMIPK.MarkShiftEdgeLimit)
                                             IfMotorLedReverseMarkingFail = true;
