@@ -1257,11 +1257,12 @@ namespace IPK
 														IsUpdateImageCounterRegistry = true;
 													}
 												} 
-												// With IsSaveRandomNUn set, this block uses the
-												// current counter without incrementing it, so every
-												// such save carries the same number.
+												// With IsSaveRandomNUn set, this block increments
+												// the counter without a cap, so every such save
+												// carries its own number.
 												if(SMIPK.IsSaveRandomNUn)
 												{
+													++m_ImageSaveCounters[0];
 													if (SMMain.IsUseDirectSave)
 													{
 														m_DirectSaveImage.Save(m_VPIPK.bwMain, SMPath.IPK.Image.Pass1stFolder(), m_ImageSaveCounters[0].ToString().PadLeft(6, '0'), m_strStatus, SMMain.IsSavePassBMP);
