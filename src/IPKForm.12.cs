@@ -33,6 +33,7 @@ namespace IPK
             if (m_IsLive == true)
             {
                 ToggleLive();
+                m_IsGrabLinkLive = false;
                 LiveTSbtn.Checked = false;
             }
 
@@ -375,7 +376,7 @@ namespace IPK
                                     }
                                     else
                                     {
-                                        ToggleLive();
+                                        if (m_IsLive) { ToggleLive(); }
                                     }
                                 }
                             }
@@ -416,7 +417,7 @@ namespace IPK
                                     }
                                     else
                                     {
-                                        ToggleLive();
+                                        if (m_IsLive) { ToggleLive(); }
                                     }
                                 }
                             }
@@ -526,7 +527,7 @@ namespace IPK
                                     }
                                     else
                                     {
-                                        ToggleLive();
+                                        if (m_IsLive) { ToggleLive(); }
                                     }
                                 }
                             }
@@ -556,7 +557,7 @@ namespace IPK
                                     }
                                     else
                                     {
-                                        ToggleLive();
+                                        if (m_IsLive) { ToggleLive(); }
                                     }
                                 }
                             }
