@@ -57,10 +57,10 @@ namespace IPK
                     //Matcher Position
                     if (m_VPIPK.EmptyMatcher.NumPositions > 0)
                     {
-                        // This shows CurrentDieInfo.Score even though the empty check found its
-                        // position in EmptyMatcher. The status message below reports the
-                        // EmptyMatcher score instead.
-                        OffsetScoreLbl.Text = m_VPIPK.CurrentDieInfo.Score.ToString("0.00 %");
+                        // This shows the EmptyMatcher score, because the empty check found its
+                        // position in EmptyMatcher. The status message below reports the same
+                        // EmptyMatcher score.
+                        OffsetScoreLbl.Text = m_VPIPK.EmptyMatcher.GetPosition(0).Score.ToString("0.00 %");
 
                         if(SMIPK.EmptyMethod == eEmptyMethod.Matcher_Score)
                         {
