@@ -11,6 +11,9 @@ namespace IPK
 {
     public partial class IPKForm : Form, IVisionModule
     {
+        // Fonts currently assigned to the result labels by DisplayResult.
+        private Font m_LabelDefFont;
+        private Font m_LabelHighlightFont;
         /// <summary>
         /// Refreshes the result panel for the die in SMIPK.CurrentDieResult. Everything that reacts
         /// to a category, including the defect log, is skipped while the result is INITIAL. The
@@ -475,8 +478,20 @@ namespace IPK
                             break;
                     }
 
-                    highlightFont.Dispose();
-                    defFont.Dispose();
+                    // When the labels took the new fonts, the fonts they held before are
+                    // released instead; otherwise the unused new fonts are released.
+                    if (labelScore.Font == defFont || labelScore.Font == highlightFont)
+                    {
+                        if (m_LabelHighlightFont != null) m_LabelHighlightFont.Dispose();
+                        if (m_LabelDefFont != null) m_LabelDefFont.Dispose();
+                        m_LabelHighlightFont = highlightFont;
+                        m_LabelDefFont = defFont;
+                    }
+                    else
+                    {
+                        highlightFont.Dispose();
+                        defFont.Dispose();
+                    }
                 }
 
                 // The defect log is written only when the result is not INITIAL and SaveDefectLog
