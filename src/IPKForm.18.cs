@@ -42,6 +42,7 @@ namespace IPK
             // The whole primary screen is copied, not only this form, so any window lying over the
             // display ends up in the screenshot.
             gScreenShot.CopyFromScreen(0, 0, 0, 0, ImageScreenShot.Size); //Copy all no hide module form from monitor screen to memory
+            gScreenShot.Dispose();
             // Clearing the flag marks the capture request as served.
             SMIPK.CapturedScreenShot = false;
         }
@@ -348,13 +349,14 @@ namespace IPK
                             SMMain.SendStatusMsg(StrPocketROI);
                         }
 
+                        if (m_gRedraw != null) m_gRedraw.Dispose();
                         m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                         m_gRedraw.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                         // The zoom maps image pixels to picture box pixels. Example: a 640-wide
                         // box showing a 1024-wide image gives a zoom of 0.625.
                         SMIPK.DisplayZoomScaleX = (float)RedrawPicBox.Width / SMIPK.CameraResolutionWidth;
                         SMIPK.DisplayZoomScaleY = (float)RedrawPicBox.Height / SMIPK.CameraResolutionHeight;
-                        SMIPK.AllVisionZoomScale = (float)SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionHeight;
+                        SMIPK.AllVisionZoomScale = (float)SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionWidth;
                         m_gRedraw.ScaleTransform(SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
 
                         fZoomPlus = m_DisplayZoomScale = SMIPK.DisplayZoomScaleX;
@@ -383,7 +385,7 @@ namespace IPK
                         // On a rejected AOI, the requested resolution is put back to the stored
                         // previous value.
                         MessageBox.Show("Set Resolution Fail.");
-                        SMIPK.CameraResolutionWidth = SMIPK.tempCameraResolutionHeight;
+                        SMIPK.CameraResolutionWidth = SMIPK.tempCameraResolutionWidth;
                         SMIPK.CameraResolutionHeight = SMIPK.tempCameraResolutionHeight;
                     }
                 }
