@@ -346,7 +346,7 @@ namespace IPK
                     //Zoom Scale for Mouse Double Click to return true position
                     SMIPK.DisplayZoomScaleX = (float)RedrawPicBox.Width / SMIPK.CameraResolutionWidth;
                     SMIPK.DisplayZoomScaleY = (float)RedrawPicBox.Height / SMIPK.CameraResolutionHeight;
-                    SMIPK.AllVisionZoomScale = (float)SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionHeight;
+                    SMIPK.AllVisionZoomScale = (float)SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionWidth;
 
                     // Both the zoom step base and the current zoom start at the horizontal
                     // fit-to-box scale.
@@ -416,6 +416,7 @@ namespace IPK
                             ShutterTrackBar.Maximum = m_Exposure_Max;
 
                             //Motorized LED will reduce the field of view and make screen look small. Adjustment is required for both display area as well as the scale
+                            m_gRedraw.Dispose();
                             m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                             m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
 
