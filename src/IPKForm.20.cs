@@ -332,7 +332,7 @@ namespace IPK
                 }
                 else
                 {
-                    m_nSettingGain = SMIPK.CameraGain2;
+                    m_nSettingGain2 = SMIPK.CameraGain2;
                     return;
                 }
             }
@@ -356,9 +356,12 @@ namespace IPK
                         }
                     }
                 }
-                // For trigger 2 this assignment runs whether or not the text parsed.
-                m_nSettingGain = SMIPK.CameraGain3;
-                return;
+                else
+                {
+                    // For trigger 2 this assignment runs only when the text did not parse.
+                    m_nSettingGain3 = SMIPK.CameraGain3;
+                    return;
+                }
             }
             else if (SMIPK.nCurTrg == 3)
             {
@@ -543,12 +546,12 @@ namespace IPK
                 // A fresh Graphics is taken from the picture box handle. Its scale maps camera
                 // pixels to display pixels; for example, a 640 px wide box showing a 1280 px
                 // camera gives DisplayZoomScaleX = 0.5.
+                if (m_gRedraw != null) m_gRedraw.Dispose();
                 m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                 m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
                 SMIPK.DisplayZoomScaleX = ((float)RedrawPicBox.Width) / ((float)SMIPK.CameraResolutionWidth);
                 SMIPK.DisplayZoomScaleY = ((float)RedrawPicBox.Height) / ((float)SMIPK.CameraResolutionHeight);
-                // This divides by the camera height, not the width, to size the all-vision view.
-                SMIPK.AllVisionZoomScale = (float)SMMain.AllVisionPicBoxWidth / (float)SMIPK.CameraResolutionHeight;
+                SMIPK.AllVisionZoomScale = (float)SMMain.AllVisionPicBoxWidth / (float)SMIPK.CameraResolutionWidth;
 
                 // The scale transform is applied after the zoom factors are stored, so Redraw and
                 // this Graphics use the same factors.
