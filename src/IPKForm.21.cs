@@ -504,8 +504,8 @@ namespace IPK
 
             findData = new FindData();
             m_VPIPK.ClearProcessedPoints();
-            // Both branches start a fresh search. A handle left over from an earlier run is simply
-            // replaced, so autorun always restarts from the first file.
+            // Both branches start a fresh search. A handle left over from an earlier run is closed
+            // and replaced, so autorun always restarts from the first file.
             if (findHandle == (IntPtr)0)
             {
                 // DirectoryPath is concatenated directly with the pattern, so it must end with a
@@ -515,6 +515,7 @@ namespace IPK
             }
             else
             {
+                DPEUtility.FindClose(findHandle);
                 findHandle = (IntPtr)0;
                 fullName = string.Concat(SMIPK.DirectoryPath, @"*.bmp");
                 findHandle = DPEUtility.FindFirstFile(fullName, findData);
@@ -526,6 +527,12 @@ namespace IPK
             {
                 fullName = string.Concat(SMIPK.DirectoryPath, @"*.jpg");
                 findHandle = DPEUtility.FindFirstFile(fullName, findData);
+            }
+
+            if (findHandle.ToInt32() == -1)
+            {
+                findHandle = (IntPtr)0;
+                return;
             }
 
             // The first file is processed here on the UI thread; the worker thread continues from
@@ -555,7 +562,7 @@ namespace IPK
             while (result)
             {
                 // The loop ends on the first FindNextFile failure, which also covers the end of
-                // the folder. The handle is then zeroed so the next autorun or manual step starts
+                // the folder. The handle is then closed and zeroed so the next autorun or manual step starts
                 // a new search.
                 result = DPEUtility.FindNextFile(findHandle, findData);
                 if (result)
@@ -566,6 +573,7 @@ namespace IPK
                 }
             }
 
+            DPEUtility.FindClose(findHandle);
             findHandle = (IntPtr)0;
             // This flag tells the rest of the form that the autorun has finished.
             SMIPK.IsStopAutorun = true;
@@ -591,12 +599,18 @@ namespace IPK
             // each click advances one file.
             if (findHandle == (IntPtr)0 || SMIPK.IsResetHandler)
             {
+                DPEUtility.FindClose(findHandle);
                 fullName = string.Concat(SMIPK.DirectoryPath, @"*.bmp");
                 findHandle = DPEUtility.FindFirstFile(fullName, findData);
                 if (findHandle.ToInt32() == -1)
                 {
                     fullName = string.Concat(SMIPK.DirectoryPath, @"*.jpg");
                     findHandle = DPEUtility.FindFirstFile(fullName, findData);
+                }
+                if (findHandle.ToInt32() == -1)
+                {
+                    findHandle = (IntPtr)0;
+                    return;
                 }
                 LoadImage(string.Concat(SMIPK.DirectoryPath, findData.fileName));
                 Production(false);
@@ -613,8 +627,9 @@ namespace IPK
                 }
                 else
                 {
-                    // At the end of the folder the handle is cleared, so the next click wraps back
+                    // At the end of the folder the handle is closed and cleared, so the next click wraps back
                     // to the first image.
+                    DPEUtility.FindClose(findHandle);
                     findHandle = (IntPtr)0;
                 }
             }

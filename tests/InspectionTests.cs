@@ -223,6 +223,12 @@ namespace IPK.Tests
                 Assert.True(Ui.WaitFor(() => Module.Get<ToolStripItem>(form, "AutorunTSBtn").Enabled));
                 Assert.True(Ui.Run(() => Module.Get<ToolStripItem>(form, "ManualTSBtn").Enabled));
                 Assert.Equal("Fail", Shown(form));
+
+                // A folder without images: Manual and Autorun find nothing and load nothing
+                foreach (string file in Directory.GetFiles(Host.ImageDir)) File.Delete(file);
+                Module.Click(form, "ManualTSBtn");
+                Module.Click(form, "AutorunTSBtn");
+                Assert.Equal("Fail", Shown(form));
             }
             finally { Module.Close(form); }
         }

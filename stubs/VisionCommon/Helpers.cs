@@ -1,5 +1,5 @@
 // Stand-in for the VisionCommon library's helpers: the on-screen measure's shared values, the
-// geometry used by the measurements, a folder search in the style of FindFirstFile/FindNextFile
+// geometry used by the measurements, a folder search in the style of FindFirstFile/FindNextFile/FindClose
 // over System.IO, and the conversion of a colour JPG into a grey BMP that an 8-bit image loads.
 using System;
 using System.Collections.Generic;
@@ -97,6 +97,11 @@ namespace VisionCommon
                 data.fileName = names.Dequeue();
                 return true;
             }
+        }
+
+        public static bool FindClose(IntPtr handle)
+        {
+            lock (Searches) return Searches.Remove(handle);
         }
     }
 
