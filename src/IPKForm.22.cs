@@ -23,8 +23,10 @@ namespace IPK
             {
                 // The accepted range is 0 to 254, checked before the value is assigned to the
                 // slider.
-                if (int.TryParse(ChipThresholdTxtBox.Text, out m_nSettingChipThreshold) && m_nSettingChipThreshold <= 254 && m_nSettingChipThreshold >= 0)
+                int nThreshold;
+                if (int.TryParse(ChipThresholdTxtBox.Text, out nThreshold) && nThreshold <= 254 && nThreshold >= 0)
                 {
+                    m_nSettingChipThreshold = nThreshold;
                     ChipThresholdTB.Value = m_nSettingChipThreshold;
                     if (SMMain.IsUseInspectionSetting == true)
                     {
@@ -197,12 +199,18 @@ namespace IPK
             // side.
             float _pixelWidth = m_VPIPK.Calibration.PixelWidth_um;
             float _pixelHeight = m_VPIPK.Calibration.PixelHeight_um;
+            int nMinArea, nMaxArea;
+            if (cbbDotPitch.SelectedItem == null || !int.TryParse(MinimumTxtBox.Text, out nMinArea) || !int.TryParse(MaximumTxtBox.Text, out nMaxArea))
+            {
+                MessageBox.Show("Please select a dot pitch and enter numeric minimum and maximum areas.");
+                return;
+            }
             m_VPIPK.Calibration.SetGridPitchX(double.Parse(cbbDotPitch.SelectedItem.ToString()));
             m_VPIPK.Calibration.SetGridPitchY(double.Parse(cbbDotPitch.SelectedItem.ToString()));
-            // int.Parse throws on a non-numeric entry in the area boxes, and this handler has no
-            // try block.
-            m_VPIPK.Calibration.SetMinArea(int.Parse(MinimumTxtBox.Text));
-            m_VPIPK.Calibration.SetMaxArea(int.Parse(MaximumTxtBox.Text));
+            // The area boxes were parsed above; a non-numeric entry stops the handler before this
+            // point.
+            m_VPIPK.Calibration.SetMinArea(nMinArea);
+            m_VPIPK.Calibration.SetMaxArea(nMaxArea);
             m_VPIPK.Calibration.SearchROI = m_VPIPK.CalibrationSearchROI;
             m_VPIPK.Calibration.SetImage(m_VPIPK.bwCalibration);
             m_VPIPK.Calibration.DotROI = m_VPIPK.TrainROI;
@@ -289,6 +297,7 @@ namespace IPK
                     catch (Exception excpetion)
                     {
                         SMMain.SendDebugMsg("Exception : " + excpetion.ToString());
+                        MessageBox.Show("Calibration could not be saved to all recipes: " + excpetion.Message, "Calibration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
