@@ -587,7 +587,7 @@ namespace IPK
                 // The short sleep gives the grab time to stop before UI updates resume.
                 if (m_IsLive == true)
                 {
-                    if (SMIPK.IsUseCameraLink)
+                    if (SMIPK.IsUseCameraLink || SMIPK.IsUseCameraLink65)
                     {
                         this.ToggleGrablinkLive();
                     }
@@ -696,7 +696,8 @@ namespace IPK
                         }
 
                         // Buffers are reallocated and ROIs rescaled only when the camera accepts
-                        // the new AOI. Without a camera object, this always fails and reverts.
+                        // the new AOI. Without a camera object, this fails and reverts, except on
+                        // CameraLink, whose AOI or FOV was already set above.
                         IsSetAOIPass = false;
                         if (m_CurrentCamera != null)
                         {
@@ -708,6 +709,10 @@ namespace IPK
                                 m_bwMainSDK.Dispose();
                                 m_bwMainSDK = new Euresys.Open_eVision_1_2.EImageBW8(SMIPK.CameraResolutionWidth, SMIPK.CameraResolutionHeight);
                             }
+                        }
+                        else if (SMIPK.IsUseCameraLink || SMIPK.IsUseCameraLink65)
+                        {
+                            IsSetAOIPass = true;
                         }
                         if (IsSetAOIPass)
                         {
@@ -826,11 +831,15 @@ namespace IPK
 
                             // The display scale maps image pixels to the picture box. Example: a
                             // 640 pixel wide box showing a 1000 pixel image gives 0.64.
+                            if (m_gRedraw != null)
+                            {
+                                m_gRedraw.Dispose();
+                            }
                             m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                             m_gRedraw.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                             SMIPK.DisplayZoomScaleX = (float)RedrawPicBox.Width / (float)SMIPK.CameraResolutionWidth;
                             SMIPK.DisplayZoomScaleY = (float)RedrawPicBox.Height / (float)SMIPK.CameraResolutionHeight;
-                            SMIPK.AllVisionZoomScale = (float)(SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionHeight);
+                            SMIPK.AllVisionZoomScale = (float)(SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionWidth);
                             m_gRedraw.ScaleTransform(SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
                             m_DisplayZoomScale = fZoomPlus = SMIPK.DisplayZoomScaleX;
 
@@ -920,6 +929,7 @@ namespace IPK
             catch (Exception ex)
             {
                 SMMain.SendDebugMsg(ex.ToString());
+                MessageBox.Show("Failed to save camera settings: " + ex.Message);
             }
         }
     }
