@@ -100,6 +100,7 @@ namespace IPK
             else
             {
                 btnChipDepthUnit.Enabled = btnChipLengthUnit.Enabled = false;
+                btnInnerLengthBUnit.Enabled = btnInnerLengthCUnit.Enabled = false;
 
                 txbMinChipArea.Enabled = txbMinChipWidth.Enabled = txbMinChipLength.Enabled = txbMinChipAccumComp.Enabled = txbMinChipAccum.Enabled = txbMinChipAccumDepth.Enabled =false;
                 IsCheckChipWidthChkBox.Enabled = IsCheckChipLengthChkBox.Enabled = IsCheckChipAccumChkBox.Enabled = IsCheckChipAreaChkBox.Enabled = false;
@@ -339,7 +340,7 @@ namespace IPK
                         {
 
                             // Separate grinding unit indexing and vertical use
-                            if (SMIPK.IsMotorizeLED && SMIPK.StepsMotorizeLED >= ((SMIPK.StepCount - (20 / (180 / SMIPK.StepCount)))) && SMIPK.StepsMotorizeLED <= (20 / (180 / SMIPK.StepCount)))
+                            if (SMIPK.IsMotorizeLED && (SMIPK.StepsMotorizeLED >= ((SMIPK.StepCount - (20 / (180 / SMIPK.StepCount)))) || SMIPK.StepsMotorizeLED <= (20 / (180 / SMIPK.StepCount))))
                             {
                                 SetCameraGainShutter(SMIPK.CameraGainVertGrindingUnit, SMIPK.CameraShutterVertGrindingUnit);
 
@@ -590,7 +591,7 @@ namespace IPK
 
         private void btnSubROIsMarking_Click(object sender, EventArgs e)
         {
-            tcInfo.SelectedTab = tpInfoMain;
+            tcInfo.SelectedTab = tpInfoMarking;
         }
 
         private void btnMarking_Click(object sender, EventArgs e)
