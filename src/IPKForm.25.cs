@@ -243,8 +243,11 @@ namespace IPK
             // = 100 - 5 = 95.
             int startx = Convert.ToInt32(this.PanelArea.Width / 2 - size / 2);
             int starty = Convert.ToInt32(this.PanelArea.Height / 2 - size / 2);
-            g.DrawRectangle(new Pen(Color.Black, 1),(float)startx,(float)starty,(float)size,(float)size);//画矩形   
-            g.FillRectangle(new SolidBrush(Color.Black),(float)startx,(float)starty,(float)size,(float)size); 
+            using (Pen pen = new Pen(Color.Black, 1))
+                g.DrawRectangle(pen,(float)startx,(float)starty,(float)size,(float)size);//画矩形   
+            using (SolidBrush brush = new SolidBrush(Color.Black))
+                g.FillRectangle(brush,(float)startx,(float)starty,(float)size,(float)size); 
+            g.Dispose();
         }
 
         /// <summary>
@@ -368,7 +371,7 @@ namespace IPK
             SaveROI();
             // The label shows the pixel position and the distance in µm from the baseline recorded
             // when Crosshair was selected. A 3 px offset with 2.5 µm pixels shows 7.5000 µm.
-            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
+            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelWidth_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
             lblCurrentCrosshair.Visible = true;
             // The limit check runs after the move, so the button that reached the limit is
             // disabled at once. With the limit off, the buttons keep their current enabled state.
@@ -385,7 +388,7 @@ namespace IPK
             m_VPIPK.CrosshairPointX = m_VPIPK.CrosshairPoint.X;
             m_VPIPK.CrosshairPointY = m_VPIPK.CrosshairPoint.Y+1;
             SaveROI();
-            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
+            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelWidth_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
             lblCurrentCrosshair.Visible = true;
             if (SMMain.IsCrosshairLimitOn == true)
                 CheckCrossHair();
@@ -400,7 +403,7 @@ namespace IPK
             m_VPIPK.CrosshairPointX = m_VPIPK.CrosshairPoint.X-1;
             m_VPIPK.CrosshairPointY = m_VPIPK.CrosshairPoint.Y;
             SaveROI();
-            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
+            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelWidth_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
             lblCurrentCrosshair.Visible = true;
             if (SMMain.IsCrosshairLimitOn == true)
                 CheckCrossHair();
@@ -415,7 +418,7 @@ namespace IPK
             m_VPIPK.CrosshairPointX = m_VPIPK.CrosshairPoint.X+1;
             m_VPIPK.CrosshairPointY = m_VPIPK.CrosshairPoint.Y;
             SaveROI();
-            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
+            lblCurrentCrosshair.Text = "Current X      :  " + m_VPIPK.CrosshairPoint.X.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.X - InitCrosshair.X) * m_VPIPK.Calibration.PixelWidth_um).ToString("0.0000 μm") + ")\n\rCurrent Y      :  " + m_VPIPK.CrosshairPoint.Y.ToString("0") + "   (" + (Math.Abs(m_VPIPK.CrosshairPoint.Y - InitCrosshair.Y) * m_VPIPK.Calibration.PixelHeight_um).ToString("0.0000 μm") + ")";
             lblCurrentCrosshair.Visible = true;
             if (SMMain.IsCrosshairLimitOn == true)
                 CheckCrossHair();
@@ -429,19 +432,19 @@ namespace IPK
         private void CheckCrossHair()
         {
             // For these two customer codes the limit is 100 µm, converted from pixels by the pixel
-            // height. For example, with a 640 px width (centre 320) and 10 µm pixels, X = 329
+            // width or height. For example, with a 640 px width (centre 320) and 10 µm pixels, X = 329
             // gives 90 µm and Right stays enabled. X = 330 gives exactly 100 µm, which is not
             // below 100, so Right is disabled.
             if (SMMain.CustomerCode == "SYVANIX" || SMMain.CustomerCode == "VELRATIA")
             {
                 // The test is a strict "<". A button is disabled once the offset reaches the
                 // limit, so the crosshair can step onto the limit but not past it.
-                if ((m_VPIPK.CrosshairPoint.X - SMIPK.CameraResolutionWidth / 2) * m_VPIPK.Calibration.PixelHeight_um < 100f)
+                if ((m_VPIPK.CrosshairPoint.X - SMIPK.CameraResolutionWidth / 2) * m_VPIPK.Calibration.PixelWidth_um < 100f)
                     btnRight.Enabled = true;            
                 else
                     btnRight.Enabled = false;
 
-                if ((SMIPK.CameraResolutionWidth / 2 - m_VPIPK.CrosshairPoint.X) * m_VPIPK.Calibration.PixelHeight_um < 100f)
+                if ((SMIPK.CameraResolutionWidth / 2 - m_VPIPK.CrosshairPoint.X) * m_VPIPK.Calibration.PixelWidth_um < 100f)
                     btnLeft.Enabled = true;     
                 else
                     btnLeft.Enabled = false;
