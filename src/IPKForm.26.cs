@@ -391,6 +391,7 @@ namespace IPK
 			catch (Exception ex)
 			{
 				SMMain.SendDebugMsg(ex.ToString());
+				SMIPK.IsMotorizedCardConnect = 0;
 				MessageBox.Show("In-Pocket B Vision read motor location error. Please check connection for In-Pocket B Vision Motorized Lens.");
 			}
 
@@ -644,16 +645,22 @@ namespace IPK
 					SMMain.SendStatusMsg("Recipe Zoom : " + SMIPK.ZoomLocation + " Motor Zoom : " + ZoomLocation);
 					ShowMovingMotorSplash();
 					int count = 0;
-					// Homing and moving is retried up to three times; if zoom still differs,
-					// IsChangeZoom is set so calibration is asked for.
-					while (ZoomLocation != SMIPK.ZoomLocation && count < 3)
+					try
 					{
-						// Continue to home until zoom location matches
-						HomeMotor();
-						MoveOriginalLocation();
-						count++;
+						// Homing and moving is retried up to three times; if zoom still differs,
+						// IsChangeZoom is set so calibration is asked for.
+						while (ZoomLocation != SMIPK.ZoomLocation && count < 3)
+						{
+							// Continue to home until zoom location matches
+							HomeMotor();
+							MoveOriginalLocation();
+							count++;
+						}
 					}
-					CloseMovingMotorSplash();
+					finally
+					{
+						CloseMovingMotorSplash();
+					}
 					if (ZoomLocation != SMIPK.ZoomLocation)
 					{
 						SMIPK.IsChangeZoom = true;
