@@ -40,16 +40,17 @@ namespace IPK
                 // A new Graphics is taken from the handle every time because ScaleTransform
                 // multiplies onto the current transform. Reusing the old object would compound the
                 // zoom on each toggle.
+                if (m_gRedraw != null) m_gRedraw.Dispose();
                 m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                 m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
 
                 if (SMIPK.IsSetCamFOV)
                 {
                     // The scale maps camera pixels onto the redraw box. For example, a 600-pixel
-                    // box over a 1000-pixel camera height gives 0.6.
-                    SMIPK.DisplayZoomScaleX = RedrawPicBox.Width / (float)SMIPK.CameraResolutionHeight;
+                    // box over a 1000-pixel camera width gives 0.6.
+                    SMIPK.DisplayZoomScaleX = RedrawPicBox.Width / (float)SMIPK.CameraResolutionWidth;
                     SMIPK.DisplayZoomScaleY = RedrawPicBox.Height / (float)SMIPK.CameraResolutionHeight;
-                    SMIPK.AllVisionZoomScale = (float)(SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionHeight);
+                    SMIPK.AllVisionZoomScale = (float)(SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionWidth);
 
                     // Both buffers are resized to the chosen AOI so that thresholding and redraw
                     // work on matching image sizes. The second buffer only matters when snapping
@@ -176,11 +177,12 @@ namespace IPK
                 SMMain.IsShowAOI = false;
                 LiveTSbtn.Enabled = true;
 
+                if (m_gRedraw != null) m_gRedraw.Dispose();
                 m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                 m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
                 SMIPK.DisplayZoomScaleX = RedrawPicBox.Width / (float)SMIPK.CameraResolutionWidth;
                 SMIPK.DisplayZoomScaleY = RedrawPicBox.Height / (float)SMIPK.CameraResolutionHeight;
-                SMIPK.AllVisionZoomScale = (float)(SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionHeight);
+                SMIPK.AllVisionZoomScale = (float)(SMMain.AllVisionPicBoxWidth / SMIPK.CameraResolutionWidth);
                 m_gRedraw.ScaleTransform(SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
 
                 EBaseROI S1 = m_VPIPK.bwMain;
@@ -215,6 +217,7 @@ namespace IPK
                 m_TempPBSize.Width = (int)(SMIPK.CameraResolutionWidth * SMIPK.DisplayZoomScaleX);
                 m_TempPBSize.Height = (int)(SMIPK.CameraResolutionHeight * SMIPK.DisplayZoomScaleY);
                 RedrawPicBox.Size = m_TempPBSize;
+                if (m_gRedraw != null) m_gRedraw.Dispose();
                 m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                 m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
                 m_gRedraw.ScaleTransform(SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
@@ -245,6 +248,7 @@ namespace IPK
                 m_TempPBSize.Width = (int)(SMIPK.CameraResolutionWidth * SMIPK.DisplayZoomScaleX);
                 m_TempPBSize.Height = (int)(SMIPK.CameraResolutionHeight * SMIPK.DisplayZoomScaleY);
                 RedrawPicBox.Size = m_TempPBSize;
+                if (m_gRedraw != null) m_gRedraw.Dispose();
                 m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
                 m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
                 m_gRedraw.ScaleTransform(SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
@@ -279,6 +283,7 @@ namespace IPK
             fZoomPlus = m_DisplayZoomScale;
             RedrawPicBox.Location = m_ptOriginal;
             RedrawPicBox.Size = m_DefaultPBSize;
+            if (m_gRedraw != null) m_gRedraw.Dispose();
             m_gRedraw = Graphics.FromHwnd(RedrawPicBox.Handle);
             m_gRedraw.SmoothingMode = SmoothingMode.AntiAlias;
             m_gRedraw.ScaleTransform(SMIPK.DisplayZoomScaleX, SMIPK.DisplayZoomScaleY);
