@@ -102,9 +102,14 @@ namespace IPK
             else if ((this.m_nCornerChip45Depth > ((SMMain.fDieWidth / this.m_VPIPK.Calibration.PixelWidth_um) / 2f)) || (this.m_nCornerChip45Length > ((SMMain.fDieHeight / this.m_VPIPK.Calibration.PixelWidth_um) / 2f)))
             {
                 MessageBox.Show("Corner Chip region exceed almost half of the die size! Setting will be reset to previous value (" + SMIPK.fSettingMaxEdgeDepth.ToString() + ") !", "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                // The restored text does not recompute the gauges, because this box is not focused
-                // while the message box is open.
+                // The stored depth and its 45-degree components are restored and the gauges rebuilt
+                // before the text is reset.
+                this.m_nCornerChip45Length = ((float)Math.Sin(0.7853981633974483)) * (SMIPK.fSettingMaxEdgeDepth / this.m_VPIPK.Calibration.PixelWidth_um);
+                this.m_nCornerChip45Depth = ((float)Math.Cos(0.7853981633974483)) * (SMIPK.fSettingMaxEdgeDepth / this.m_VPIPK.Calibration.PixelWidth_um);
+                this.m_VPIPK.CalcRotatedPointGauge(this.m_tempEdgeDepthRuler);
+                this.m_Chipping.SetPointGuage(this.m_VPIPK.Rotated_TLPtGaugeCenter, this.m_VPIPK.Rotated_TRPtGaugeCenter, this.m_VPIPK.Rotated_BLPtGaugeCenter, this.m_VPIPK.Rotated_BRPtGaugeCenter, this.m_tempEdgeDepthRuler, SMIPK.Template[SMIPK.TemplateNo].IsBlackChip, this.m_VPIPK.CurrentDieInfo.Angle);
                 this.txbMaxEdgeDepth.Text = SMIPK.fSettingMaxEdgeDepth.ToString("0.00");
+                this.m_fSettingMaxEdgeDepth = SMIPK.fSettingMaxEdgeDepth;
             }
         }
 
