@@ -36,8 +36,14 @@ namespace IPK
             m_VPIPK.Calibration.SetGridPitchY(Double.Parse(cbbDotPitch.SelectedItem.ToString()));
             // Dots are filtered by area, so only blobs between the minimum and maximum box values
             // are kept as grid points.
-            m_VPIPK.Calibration.SetMinArea(Int32.Parse(MinimumTxtBox.Text));
-            m_VPIPK.Calibration.SetMaxArea(Int32.Parse(MaximumTxtBox.Text));
+            int nMinArea, nMaxArea;
+            if (!Int32.TryParse(MinimumTxtBox.Text, out nMinArea) || !Int32.TryParse(MaximumTxtBox.Text, out nMaxArea))
+            {
+                MessageBox.Show("Please key in a valid number.");
+                return;
+            }
+            m_VPIPK.Calibration.SetMinArea(nMinArea);
+            m_VPIPK.Calibration.SetMaxArea(nMaxArea);
             m_VPIPK.Calibration.SearchROI = m_VPIPK.CalibrationSearchROI;
             // The calibration search runs on bwCalibration, the image the threshold handlers write
             // into. What it finds depends on the last threshold applied.
