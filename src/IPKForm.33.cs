@@ -353,7 +353,7 @@ namespace IPK
                     // A starting position within two steps of either end switches on range mode.
                     // In range mode the search may go past 0 or past StepCount by iRevertStep
                     // steps before it turns around.
-                    if(iForwardCount <= 2 || iForwardCount >= 34)
+                    if(iForwardCount <= 2 || iForwardCount >= SMIPK.StepCount - 2)
                     {
                         IsUseMotorizeLensRange = true;
                     }
@@ -964,10 +964,10 @@ namespace IPK
                                 // Runs when the station uses the two-side optical snap mode. The
                                 // step bound is 20 divided by the degrees per step, using integer
                                 // division. At StepCount 36 that is 20/5 = 4, so the test asks for
-                                // a position of at least 32 and at most 4. Positions in that range
+                                // a position of at least 32 or at most 4. Positions in that range
                                 // get the VertGrindingUnit gain, shutter and intensity, and all
                                 // other positions get the "2" set.
-                                if (SMIPK.IsMotorizeLED && SMIPK.StepsMotorizeLED >= (SMIPK.StepCount - 20 / (180 / SMIPK.StepCount)) && SMIPK.StepsMotorizeLED <= (20 / (180 / SMIPK.StepCount)))
+                                if (SMIPK.IsMotorizeLED && (SMIPK.StepsMotorizeLED >= (SMIPK.StepCount - 20 / (180 / SMIPK.StepCount)) || SMIPK.StepsMotorizeLED <= (20 / (180 / SMIPK.StepCount))))
                                 {
                                     SetCameraGainShutter(SMIPK.CameraGainVertGrindingUnit, SMIPK.CameraShutterVertGrindingUnit);
                                     // IsStartDarkCount is true only on the extra pass that follows
@@ -1437,10 +1437,10 @@ namespace IPK
                                             int MarkTextEndY = m_VPIPK.ROIOrientation.OrgY + m_VPIPK.ROIOrientation.Height - EndY;
 
                                             // The pixel distances are converted with
-                                            // PixelHeight_um on both axes. For example, 8 px at
+                                            // PixelWidth_um across and PixelHeight_um down. For example, 8 px at
                                             // 12.5 µm/px gives 100 µm, which is checked against
                                             // MarkShiftEdgeLimit.
-                                            if ((MarkTextStartX * m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                            if ((MarkTextStartX * m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                             {
                                                 TempRetest = true;
                                             }
@@ -1448,7 +1448,7 @@ namespace IPK
                                             {
                                                 TempRetest = true;
                                             }
-                                            if ((MarkTextEndX * m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                            if ((MarkTextEndX * m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                             {
                                                 TempRetest = true;
                                             }
@@ -1476,7 +1476,7 @@ namespace IPK
                                         TotalShiftX = Math.Abs(SMIPK.m_DifferentX - ((OrgX + EndX) / 2 - m_VPIPK.ROIOrientation.OrgX));
                                         TotalShiftY = Math.Abs(SMIPK.m_DifferentY - ((OrgY + EndY) / 2 - m_VPIPK.ROIOrientation.OrgY));
 
-                                        if ((TotalShiftX * m_VPIPK.Calibration.PixelHeight_um) > SMIPK.MarkShiftEdgeLimit)
+                                        if ((TotalShiftX * m_VPIPK.Calibration.PixelWidth_um) > SMIPK.MarkShiftEdgeLimit)
                                         {
                                             TempRetest = true;
                                         }
