@@ -34,9 +34,9 @@ namespace IPK
         public void SaveDefectLog()
         {
             // Detail texts indexed 0 to 5: two filler entries, then contamination, crack, chip-in
-            // and angle. The contamination and angle labels must hold at least four characters,
-            // because Substring(0, 4) throws on anything shorter.
-            string[] Err = { "-"," ", "Contam: " + lblContamResult.Text.Substring(0, 4) + " um" + (char)94 + "2", "Crack: " + lblCrackResult.Text, "Chip In Length: " + lblChipInLength.Text + ";  Chip In Width: " + lblChipInWidth.Text,"Angle: " + AngleLbl.Text.Substring(0, 4) + " degree" };
+            // and angle. The contamination and angle labels are cut to at most their first four
+            // characters; shorter texts are used whole.
+            string[] Err = { "-"," ", "Contam: " + lblContamResult.Text.Substring(0, Math.Min(4, lblContamResult.Text.Length)) + " um" + (char)94 + "2", "Crack: " + lblCrackResult.Text, "Chip In Length: " + lblChipInLength.Text + ";  Chip In Width: " + lblChipInWidth.Text,"Angle: " + AngleLbl.Text.Substring(0, Math.Min(4, AngleLbl.Text.Length)) + " degree" };
             string FinalErr = null;
             // Chooses which Err entry becomes the main-detail field. That entry is then left out
             // of the joined "other details" field, so no text appears in both fields.
@@ -569,7 +569,7 @@ namespace IPK
         {
             txbChipDepthE.Enabled = txb5InnerLengthE.Enabled = txb5InnerLengthDepthE.Enabled = txb5ILAccLengthE.Enabled = chbChipDepthE.Checked;
             btn5InnerLengthEUnit.Enabled = btn5ILDepthEUnit.Enabled = btn5ILAccLengthEUnit.Enabled = btn5ILChipDepthEUnit.Enabled = chbChipDepthE.Checked;
-            chbILAccLengthD.Enabled = chbChipDepthD.Checked;
+            chbILAccLengthE.Enabled = chbChipDepthE.Checked;
             lblNote.Visible = chbChipDepthA.Checked || chbChipDepthB.Checked || chbChipDepthC.Checked || chbChipDepthD.Checked || chbChipDepthE.Checked;
         }
 
