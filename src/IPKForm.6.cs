@@ -146,8 +146,8 @@ namespace IPK
                     for (int i = 0; i < SMIPK.InspectionTemplate.Count; i++)
                     {
                         // Each candidate's matcher is copied into the shared
-                        // m_VPIPK.PatternMatcher before scoring, so after the loop that object
-                        // holds the last candidate, not the winner.
+                        // m_VPIPK.PatternMatcher before scoring, so the winner's matcher is
+                        // copied back into that object after the loop.
                         SMIPK.Template[SMIPK.InspectionTemplate[i]].PatternMatcher.CopyTo(m_VPIPK.PatternMatcher);
                         float Score = m_VPIPK.PatternMatching(1
                                                             , (float)SMIPK.PatternMatchingMinAngle
@@ -165,6 +165,7 @@ namespace IPK
                             SMIPK.TemplateNo = SMIPK.InspectionTemplate[i];
                         }
                     }
+                    SMIPK.Template[SMIPK.TemplateNo].PatternMatcher.CopyTo(m_VPIPK.PatternMatcher);
                 }
                 else
                 {
