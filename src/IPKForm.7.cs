@@ -147,9 +147,9 @@ namespace IPK
 
             // When this is off, the six-length and ten-depth limits are not written, so m_VPIPK
             // keeps whatever values it last held.
+            m_VPIPK.IsTurnOn6Yield = SMIPK.IsTurnOn6Yield;
             if (SMIPK.IsTurnOn6Yield)
             {
-                m_VPIPK.IsTurnOn6Yield = SMIPK.IsTurnOn6Yield;
                 m_VPIPK.ChipLength1 = SMIPK.Template[SMIPK.TemplateNo].ChipInLength1;
                 m_VPIPK.ChipLength2 = SMIPK.Template[SMIPK.TemplateNo].ChipInLength2;
                 m_VPIPK.ChipLength3 = SMIPK.Template[SMIPK.TemplateNo].ChipInLength3;
@@ -586,10 +586,9 @@ namespace IPK
                     // Remembers the starting step. The sweeps turn around relative to it and the
                     // failure path returns to it.
                     int CurrentStepCount = SMIPK.StepsMotorizeLED;
-                    // These bounds are fixed step numbers and do not scale with StepCount. When
-                    // either is met, the sweeps below are allowed to run PostiveCountToBePass
-                    // steps past 0 or past StepCount.
-                    if (CurrentStepCount <= 2 || CurrentStepCount >= 34)
+                    // A start within two steps of either end lets the sweeps below run
+                    // PostiveCountToBePass steps past 0 or past StepCount.
+                    if (CurrentStepCount <= 2 || CurrentStepCount >= SMIPK.StepCount - 2)
                         IsBottomReach = true;
 
                     int SearchDirection = 0;
@@ -1142,7 +1141,7 @@ namespace IPK
                             }
                             else if (SMIPK.m_SnapMode == SnapModeMarking.MarkingSDK)
                             {
-                                if (SMIPK.IsMotorizeLED && SMIPK.StepsMotorizeLED >= (SMIPK.StepCount - 20 / (180 / SMIPK.StepCount)) && SMIPK.StepsMotorizeLED <= (20 / (180 / SMIPK.StepCount)))
+                                if (SMIPK.IsMotorizeLED && (SMIPK.StepsMotorizeLED >= (SMIPK.StepCount - 20 / (180 / SMIPK.StepCount)) || SMIPK.StepsMotorizeLED <= (20 / (180 / SMIPK.StepCount))))
                                 {
                                     SetCameraGainShutter(SMIPK.CameraGainVertGrindingUnit, SMIPK.CameraShutterVertGrindingUnit);
 
@@ -1333,7 +1332,7 @@ namespace IPK
                                             SMIPK.Template[SMIPK.TemplateNo].MarkingInspect.GetTextPoint(n, ref EndX, ref EndY, 1, 1);
                                             // Margins from each edge of the orientation ROI to the
                                             // text box, in pixels. They are scaled by
-                                            // PixelHeight_um on both axes. A margin below
+                                            // PixelWidth_um across and PixelHeight_um down. A margin below
                                             // MarkShiftEdgeLimit in µm, including a negative one,
                                             // means the text touches or crosses the edge.
                                             DifferentOrg_X = OrgX - m_VPIPK.ROIOrientation.OrgX;
@@ -1341,7 +1340,7 @@ namespace IPK
                                             DifferentEnd_X = (m_VPIPK.ROIOrientation.OrgX + m_VPIPK.ROIOrientation.Width) - EndX;
                                             DifferentEnd_Y = (m_VPIPK.ROIOrientation.OrgY + m_VPIPK.ROIOrientation.Height) - EndY;
                                             //unit um
-                                            if ((DifferentOrg_X * m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                            if ((DifferentOrg_X * m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                             {
                                                 CheckMarkAgain = true;
                                             }
@@ -1349,7 +1348,7 @@ namespace IPK
                                             {
                                                 CheckMarkAgain = true;
                                             }
-                                            if ((DifferentEnd_X * m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                            if ((DifferentEnd_X * m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                             {
                                                 CheckMarkAgain = true;
                                             }
@@ -1378,7 +1377,7 @@ namespace IPK
                                         DifferentX = Math.Abs(SMIPK.m_DifferentX - (((OrgX + EndX) / 2) - m_VPIPK.ROIOrientation.OrgX));
                                         DifferentY = Math.Abs(SMIPK.m_DifferentY - (((OrgY + EndY) / 2) - m_VPIPK.ROIOrientation.OrgY));
                                         //unit um
-                                        if ((DifferentX * m_VPIPK.Calibration.PixelHeight_um) > SMIPK.MarkShiftEdgeLimit)
+                                        if ((DifferentX * m_VPIPK.Calibration.PixelWidth_um) > SMIPK.MarkShiftEdgeLimit)
                                         {
                                             CheckMarkAgain = true;
                                         }
@@ -1499,9 +1498,9 @@ namespace IPK
                     if (m_VPIPK.CheckOrientation(SMIPK.Template[SMIPK.TemplateNo], SMIPK.m_fEmptyScore,
                         SMIPK.m_fPassScore, SMIPK.IsCheckOrientation, Math.Abs(SMIPK.MarkAngle) + 1))
                     {
-                        m_hptTest.Stop();
-                        if (m_hptTest.Duration_ms > 0)
-                            TimerLog.Append("IPK_Mark_CheckOrientation", m_hptTest.Duration_ms);
+                        m_hptDetail.Stop();
+                        if (m_hptDetail.Duration_ms > 0)
+                            TimerLog.Append("IPK_Mark_CheckOrientation", m_hptDetail.Duration_ms);
                     }
                 }
 
@@ -1627,7 +1626,7 @@ namespace IPK
                                     DifferentEnd_X = (m_VPIPK.ROIOrientation.OrgX + m_VPIPK.ROIOrientation.Width) - EndX;
                                     DifferentEnd_Y = (m_VPIPK.ROIOrientation.OrgY + m_VPIPK.ROIOrientation.Height) - EndY;
                                     //unit um
-                                    if ((DifferentOrg_X * m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                    if ((DifferentOrg_X * m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                     {
                                         CheckSubROI = true;
                                     }
@@ -1635,7 +1634,7 @@ namespace IPK
                                     {
                                         CheckSubROI = true;
                                     }
-                                    if ((DifferentEnd_X * m_VPIPK.Calibration.PixelHeight_um) < SMIPK.MarkShiftEdgeLimit)
+                                    if ((DifferentEnd_X * m_VPIPK.Calibration.PixelWidth_um) < SMIPK.MarkShiftEdgeLimit)
                                     {
                                         CheckSubROI = true;
                                     }
@@ -1659,7 +1658,7 @@ namespace IPK
                                 DifferentX = Math.Abs(SMIPK.m_DifferentX - (((OrgX + EndX) / 2) - m_VPIPK.ROIOrientation.OrgX));
                                 DifferentY = Math.Abs(SMIPK.m_DifferentY - (((OrgY + EndY) / 2) - m_VPIPK.ROIOrientation.OrgY));
                                 //unit um
-                                if ((DifferentX * m_VPIPK.Calibration.PixelHeight_um) > SMIPK.MarkShiftEdgeLimit)
+                                if ((DifferentX * m_VPIPK.Calibration.PixelWidth_um) > SMIPK.MarkShiftEdgeLimit)
                                 {
                                     CheckSubROI = true;
                                 }
