@@ -41,6 +41,9 @@ namespace IPK
         #endregion
 
         #region Yield Update
+        // True when IncreaseYieldCounter stored a chip record for the most recent counted unit.
+        private bool m_bIsPrevChip6YieldAdded = false;
+
         /// <summary>
         /// Undoes the counts that IncreaseYieldCounter added for the previous unit, so a retested
         /// unit is counted once and not twice. Counts change only when the handler runs in
@@ -53,7 +56,7 @@ namespace IPK
             {
                 if (SMIPK.m_IORetry || IsRetestProcess || m_LoopMoreThanOnce || SMIPK.IsManualFail || SMIPK.IsManualPass)
                 {
-                    if (SMIPK.IsTurnOn6Yield && SMIPK.ChipInfo6YieldList.Count > 0)
+                    if (SMIPK.IsTurnOn6Yield && m_bIsPrevChip6YieldAdded && SMIPK.ChipInfo6YieldList.Count > 0)
                     {
                         SMIPK.TotalChipCounter--;
 
@@ -165,6 +168,8 @@ namespace IPK
         /// </summary>
         private void IncreaseYieldCounter()
         {
+            m_bIsPrevChip6YieldAdded = false;
+
             if (SMMain.IsHandlerProduction && SMMain.IsProductionMode)
             {
                 // IsUpdated keeps a stale chip record from being counted again when the current
@@ -193,6 +198,7 @@ namespace IPK
                     // counts, because DecreaseYieldCounter treats the list tail as the most recent
                     // unit.
                     SMIPK.ChipInfo6YieldList.Add(m_VPIPK.Chip6YieldInfo);
+                    m_bIsPrevChip6YieldAdded = true;
                 }
 
                 switch (SMIPK.CurrentDieResult)
