@@ -115,9 +115,8 @@ namespace IPK
                 // 125000 and "00125000". Values of 1000 mm or more no longer fit in 8 digits, and
                 // the string simply gets longer.
                 m_strDieWidth = (Math.Round(m_VPIPK.CurrentDieInfo.Size.Width * m_VPIPK.Calibration.PixelWidth_um / 1000 * 100000)).ToString("00000000");
-                // Uses PixelWidth_um like the width line does, so height and width come out on the
-                // same scale in the reply.
-                m_strDieHeight = (Math.Round(m_VPIPK.CurrentDieInfo.Size.Height * m_VPIPK.Calibration.PixelWidth_um / 1000 * 100000)).ToString("00000000");
+                // Uses PixelHeight_um, so the height matches the one judged in the size check.
+                m_strDieHeight = (Math.Round(m_VPIPK.CurrentDieInfo.Size.Height * m_VPIPK.Calibration.PixelHeight_um / 1000 * 100000)).ToString("00000000");
 
 
                 // The sign goes in its own character because the 8-digit field holds only the
@@ -495,11 +494,10 @@ namespace IPK
             {
                 #region Red Zone Chip
 
-                // && binds tighter than ||. The "no H yet" and TNR-bypass conditions therefore
-                // guard only the corner-chip branch, and a red-zone chip-in failure enters even
-                // while bypass is on.
-                if (SMIPK.IsCheckRedZoneChip && m_VPIPK.CurrentDieInfo.IsChipInFail ||
-                         SMIPK.IsCheckCornerChip1 && m_VPIPK.CurrentDieInfo.IsCornerChipFail &&
+                // The "no H yet" and TNR-bypass conditions guard both the red-zone chip-in and
+                // the corner-chip branches.
+                if ((SMIPK.IsCheckRedZoneChip && m_VPIPK.CurrentDieInfo.IsChipInFail ||
+                         SMIPK.IsCheckCornerChip1 && m_VPIPK.CurrentDieInfo.IsCornerChipFail) &&
                          m_strStatus.ToString().Contains("H") == false && SMIPK.IsByPassTNR == false)
                 {
                     if (m_sbStatus.Length == 0)
@@ -969,7 +967,7 @@ namespace IPK
                                         // Percent depth is the chip depth over the die height in
                                         // um, times 100. Example: 25 um on a 500 um die is 5%. A
                                         // die height of zero would make this infinite or NaN.
-                                        fChipDepth = (fChipDepth / (m_VPIPK.CurrentDieInfo.Size.Height * m_VPIPK.Calibration.PixelWidth_um)) * 100;
+                                        fChipDepth = (fChipDepth / (m_VPIPK.CurrentDieInfo.Size.Height * m_VPIPK.Calibration.PixelHeight_um)) * 100;
                                     }
                                     if (fChipDepth > SMIPK.Template[SMIPK.TemplateNo].MinChipWidthValue)
                                     {
@@ -984,7 +982,7 @@ namespace IPK
                                     {
                                         // Percent length is the chip length over the die width in
                                         // um. Example: 50 um on a 1000 um die is 5%.
-                                        fChipLength = (fChipLength / (m_VPIPK.CurrentDieInfo.Size.Width * m_VPIPK.Calibration.PixelHeight_um)) * 100;
+                                        fChipLength = (fChipLength / (m_VPIPK.CurrentDieInfo.Size.Width * m_VPIPK.Calibration.PixelWidth_um)) * 100;
                                     }
                                     if (fChipLength > SMIPK.Template[SMIPK.TemplateNo].MinChipLengthValue)
                                     {
@@ -1688,11 +1686,11 @@ namespace IPK
                             int MaxROIMarkOrgX = m_VPIPK.ROIOrientation.OrgX + m_VPIPK.ROIOrientation.Width - EndX;
                             int MaxROIMarkOrgY = m_VPIPK.ROIOrientation.OrgY + m_VPIPK.ROIOrientation.Height - EndY;
 
-                            if (MinROIMarkOrgX * m_VPIPK.Calibration.PixelHeight_um < SMIPK.MarkShiftEdgeLimit && m_sbStatus.Length == 0)
+                            if (MinROIMarkOrgX * m_VPIPK.Calibration.PixelWidth_um < SMIPK.MarkShiftEdgeLimit && m_sbStatus.Length == 0)
                             {
                                 m_VPIPK.CurrentDieInfo.IsMarkShiftFail = true;
                                 SMMain.SendStatusMsg(string.Format(SMIPK.VisionFullName + " : Left Side Mark Shift " + "{0}" + "um exceed Setting Limit " + "{1}" + " um.",
-                                     (MinROIMarkOrgX * m_VPIPK.Calibration.PixelHeight_um).ToString(), SMIPK.MarkShiftEdgeLimit.ToString()));
+                                     (MinROIMarkOrgX * m_VPIPK.Calibration.PixelWidth_um).ToString(), SMIPK.MarkShiftEdgeLimit.ToString()));
 
                                 SMIPK.CurrentDieResult = VisionCategory.Mark;
                                 m_sbStatus.Append("M");
@@ -1708,11 +1706,11 @@ namespace IPK
                                 m_sbStatus.Append("M");
                             }
 
-                            if (MaxROIMarkOrgX * m_VPIPK.Calibration.PixelHeight_um < SMIPK.MarkShiftEdgeLimit && m_sbStatus.Length == 0)
+                            if (MaxROIMarkOrgX * m_VPIPK.Calibration.PixelWidth_um < SMIPK.MarkShiftEdgeLimit && m_sbStatus.Length == 0)
                             {
                                 m_VPIPK.CurrentDieInfo.IsMarkShiftFail = true;
                                 SMMain.SendStatusMsg(string.Format(SMIPK.VisionFullName + " : Right Side Mark Shift " + "{0}" + "um exceed Setting Limit " + "{1}" + " um.",
-                                     (MaxROIMarkOrgX * m_VPIPK.Calibration.PixelHeight_um).ToString(), SMIPK.MarkShiftEdgeLimit.ToString()));
+                                     (MaxROIMarkOrgX * m_VPIPK.Calibration.PixelWidth_um).ToString(), SMIPK.MarkShiftEdgeLimit.ToString()));
 
                                 SMIPK.CurrentDieResult = VisionCategory.Mark;
                                 m_sbStatus.Append("M");
@@ -1984,10 +1982,10 @@ namespace IPK
                 }
                 #endregion
 
-                // Same precedence as the other chip block: a chip-in failure enters regardless of
-                // bypass and of an existing "H".
-                if (SMIPK.IsCheckRedZoneChip && m_VPIPK.CurrentDieInfo.IsChipInFail == true ||
-                    SMIPK.IsCheckCornerChip1 && m_VPIPK.CurrentDieInfo.IsCornerChipFail == true &&
+                // The "no H yet" and TNR-bypass conditions guard both the red-zone chip-in and
+                // the corner-chip branches.
+                if ((SMIPK.IsCheckRedZoneChip && m_VPIPK.CurrentDieInfo.IsChipInFail == true ||
+                    SMIPK.IsCheckCornerChip1 && m_VPIPK.CurrentDieInfo.IsCornerChipFail == true) &&
                     m_strStatus.ToString().Contains("H") == false && SMIPK.IsByPassTNR == false)
                 {
                     if (m_sbStatus.Length == 0)

@@ -159,6 +159,10 @@ namespace IPK.Tests
                 Assert.Equal("Pass", Inspect(form, Unit));
                 Assert.Equal("Chip In", Inspect(form, notch));
                 Assert.Equal((20 * pw).ToString("0.00 um"), label("lblChipInWidth"));
+                // With the TNR bypass on, the chip does not fail the unit
+                SMIPK.IsByPassTNR = true;
+                Assert.Equal("Pass", Inspect(form, notch));
+                SMIPK.IsByPassTNR = false;
                 Assert.Equal("Crack", Inspect(form, line));
                 Assert.Equal(((float)Math.Sqrt(71 * 71 + 2 * 2) * pw).ToString("0.00 um"), label("lblCrackResult"));
                 // The crack view draws the line's box over the image
@@ -197,7 +201,7 @@ namespace IPK.Tests
             finally
             {
                 SMIPK.IsMarkInspection = SMIPK.IsWhiteFont = SMIPK.IsCheckRedZoneChip = SMIPK.IsCheckChipWidth = SMIPK.IsCheckCrack = false;
-                SMIPK.IsCheckContam = SMIPK.IsCheckContamArea = SMIPK.IsCheckNoMark = template.IsBlackChip = SMIPK.IsCheckAdhesive = SMIPK.IsCheckCWArea = false;
+                SMIPK.IsCheckContam = SMIPK.IsCheckContamArea = SMIPK.IsCheckNoMark = template.IsBlackChip = SMIPK.IsCheckAdhesive = SMIPK.IsCheckCWArea = SMIPK.IsByPassTNR = false;
                 template.ChipInThreshold = template.CrackThreshold = template.ContamThreshold = template.MarkingThreshold = template.CWThresholdValue = 0;
                 Module.Close(form);
                 File.Delete(SettingTests.Recipe("VisionParameterSetting.xml"));
