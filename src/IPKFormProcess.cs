@@ -136,7 +136,7 @@ namespace IPK
                 // 8 digits. Example: 500 px at 2 um/px is 1000 um, which is 1 mm, which encodes as
                 // "00100000". Values of 1000 mm or more would not fit in 8 digits.
                 m_strDieWidth = Math.Round((m_VPIPK.CurrentDieInfo.Size.Width * m_VPIPK.Calibration.PixelWidth_um / 1000 * 100000)).ToString("00000000");
-                m_strDieHeight = Math.Round((m_VPIPK.CurrentDieInfo.Size.Height * m_VPIPK.Calibration.PixelWidth_um / 1000 * 100000)).ToString("00000000");
+                m_strDieHeight = Math.Round((m_VPIPK.CurrentDieInfo.Size.Height * m_VPIPK.Calibration.PixelHeight_um / 1000 * 100000)).ToString("00000000");
                 // The sign travels separately because the field holds only the magnitude. Zero
                 // counts as positive.
                 if (m_VPIPK.CurrentDieInfo.Angle >= 0.0f)
