@@ -26,6 +26,8 @@ namespace IPK
         // Function to Start scan IO
         public void  StartScanIO()
         {
+            while (true)
+            {
             try
             {
                 while (true)
@@ -109,11 +111,14 @@ namespace IPK
                     VisionCommon.SMMain.hptIPKThread.Stop();
                     Thread.Sleep(1);
                 };
+                return;
             }
             catch (Exception e)
             {
-                // Any exception ends the loop for good; it is only logged.
+                // An exception is logged and the scan loop starts again.
                 VisionCommon.SMMain.SendDebugMsg("Exception : " + e.ToString());
+                Thread.Sleep(1);
+            }
             }
         }
 
