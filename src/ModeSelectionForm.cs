@@ -212,12 +212,14 @@ namespace IPK
 
             catch (Exception Err)
             {
-                // An exception from any assignment or from the write is only sent to the debug
-                // log. The operator sees no error dialog and gets no relearn prompt.
+                // An exception from any assignment or from the write is sent to the debug log and
+                // shown to the operator. The form stays open so that saving can be tried again.
                 SMMain.SendDebugMsg(Err.ToString());
+                MessageBox.Show("Saving the inspection snap mode selection failed: " + Err.Message);
+                return;
             }
             
-            // The form closes whether saving succeeded or failed.
+            // The form closes once saving succeeded.
             this.Close();
         }
 
