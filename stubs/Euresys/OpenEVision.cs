@@ -48,7 +48,7 @@ namespace Euresys.Open_eVision_1_2
         public float SizeY;
     }
 
-    /// <summary>Order follows the combo box items that are cast to it (IPKForm.4.Designer.cs).</summary>
+    /// <summary>Order follows the combo box items that are cast to it (IPKForm.CalibrationCameraLayout.Designer.cs).</summary>
     public enum ETransitionType
     {
         Bw = 0,
@@ -56,7 +56,7 @@ namespace Euresys.Open_eVision_1_2
         BwOrWb = 2,
     }
 
-    /// <summary>Order follows the combo box items that are cast to it (IPKForm.4.Designer.cs).</summary>
+    /// <summary>Order follows the combo box items that are cast to it (IPKForm.CalibrationCameraLayout.Designer.cs).</summary>
     public enum ETransitionChoice
     {
         NthFromBegin = 0,
