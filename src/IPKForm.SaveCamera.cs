@@ -744,8 +744,8 @@ namespace IPK
                                 // Crosshair ROI origins are rounded up, not truncated. Example:
                                 // 101 / 1000 * 580 = 58.58 becomes 59. The size stays fixed at 19
                                 // by 19.
-                                nTempOrgX = (int)Math.Ceiling((float)((float)(m_VPIPK.CrosshairROI.OrgX / (float)m_nCameraResolution)) * SMIPK.CameraResolutionHeight);
-                                nTempOrgY = (int)Math.Ceiling((float)((float)(m_VPIPK.CrosshairROI.OrgY / (float)m_nCameraResolution)) * SMIPK.CameraResolutionHeight);
+                                nTempOrgX = (int)Math.Ceiling(m_VPIPK.CrosshairROI.OrgX / (float)m_nCameraResolution * SMIPK.CameraResolutionHeight);
+                                nTempOrgY = (int)Math.Ceiling(m_VPIPK.CrosshairROI.OrgY / (float)m_nCameraResolution * SMIPK.CameraResolutionHeight);
 
                                 m_VPIPK.CrosshairROI.SetPlacement(nTempOrgX, nTempOrgY, 19, 19);
 
@@ -813,8 +813,8 @@ namespace IPK
                                 SMIPK.SearchROIHeight = Convert.ToInt32(StringArray[3]);
 
 
-                                nTempOrgX = (int)Math.Ceiling((float)((float)(m_VPIPK.CrosshairROI.OrgX / (float)m_nCameraResolution)) * SMIPK.CameraResolutionHeight);
-                                nTempOrgY = (int)Math.Ceiling((float)((float)(m_VPIPK.CrosshairROI.OrgY / (float)m_nCameraResolution)) * SMIPK.CameraResolutionHeight);
+                                nTempOrgX = (int)Math.Ceiling(m_VPIPK.CrosshairROI.OrgX / (float)m_nCameraResolution * SMIPK.CameraResolutionHeight);
+                                nTempOrgY = (int)Math.Ceiling(m_VPIPK.CrosshairROI.OrgY / (float)m_nCameraResolution * SMIPK.CameraResolutionHeight);
 
                                 m_VPIPK.CrosshairROI.SetPlacement(nTempOrgX, nTempOrgY, 19, 19);
 

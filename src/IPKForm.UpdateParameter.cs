@@ -28,16 +28,16 @@ namespace IPK
             ((EBaseROI)m_VPIPK.TrainROI).Attach(m_VPIPK.bwMain);
 
             //ZoomIn
-            nTempOrgX = (int)Math.Ceiling(((float)((float)((EBaseROI)m_VPIPK.ZoomROI).OrgX / (float)SMIPK.tempCameraResolutionHeight) * SMIPK.CameraResolutionHeight));
+            nTempOrgX = (int)Math.Ceiling(((float)((EBaseROI)m_VPIPK.ZoomROI).OrgX / (float)SMIPK.tempCameraResolutionHeight * SMIPK.CameraResolutionHeight));
             // Every zoom coordinate, including X, Y and Width, is scaled by the height ratio
             // CameraResolutionHeight / tempCameraResolutionHeight, so the placement keeps the zoom
             // region's aspect ratio. Example: OrgY 100 with heights 480 to 960 becomes 200.
             // Math.Ceiling rounds each value up, so a fractional edge never shrinks the region.
-            nTempOrgY = (int)Math.Ceiling(((float)((float)((EBaseROI)m_VPIPK.ZoomROI).OrgY / (float)SMIPK.tempCameraResolutionHeight) * SMIPK.CameraResolutionHeight));
+            nTempOrgY = (int)Math.Ceiling(((float)((EBaseROI)m_VPIPK.ZoomROI).OrgY / (float)SMIPK.tempCameraResolutionHeight * SMIPK.CameraResolutionHeight));
             // Width and height get the same factor as the origin, so the region covers the same
             // part of the die after the resolution change.
-            nTempWidth = (int)Math.Ceiling(((float)((float)((EBaseROI)m_VPIPK.ZoomROI).Width / (float)SMIPK.tempCameraResolutionHeight) * SMIPK.CameraResolutionHeight));
-            nTempHeight = (int)Math.Ceiling(((float)((float)((EBaseROI)m_VPIPK.ZoomROI).Height / (float)SMIPK.tempCameraResolutionHeight) * SMIPK.CameraResolutionHeight));
+            nTempWidth = (int)Math.Ceiling(((float)((EBaseROI)m_VPIPK.ZoomROI).Width / (float)SMIPK.tempCameraResolutionHeight * SMIPK.CameraResolutionHeight));
+            nTempHeight = (int)Math.Ceiling(((float)((EBaseROI)m_VPIPK.ZoomROI).Height / (float)SMIPK.tempCameraResolutionHeight * SMIPK.CameraResolutionHeight));
 
             ((EBaseROI)m_VPIPK.ZoomROI).SetPlacement(nTempOrgX, nTempOrgY, nTempWidth, nTempHeight);
 
