@@ -40,16 +40,15 @@ namespace IPK
                 IsShowDefect = true;
             }
 
-            // The manual pass and fail flags are cleared here, before ImageNamingFormat reads
-            // them.
-            SMIPK.IsManualPass = SMIPK.IsManualFail = false;
-
             ImageNamingFormat();
 
             // The save timer runs even when image saving is off. A zero duration is not logged.
             m_hptSaveImg.Start();
             if (SMMain.IsSaveAllImage) SaveProductionImage();
             m_hptSaveImg.Stop();
+
+            // The manual pass and fail flags are cleared once naming and saving have read them.
+            SMIPK.IsManualPass = SMIPK.IsManualFail = false;
 
             if (m_hptSaveImg.Duration_ms > 0)            
                 TimerLog.Append(SMIPK.VisionCodeName + "_SaveImage", m_hptSaveImg.Duration_ms);        

@@ -442,11 +442,10 @@ namespace IPK
 			ReadMotorLocationState();
 
 			// Homing is written as 0 to both limit command registers, then this waits until both
-			// status reads return 0; there is no timeout, so a motor that never reports 0 holds
-			// this loop.
+			// status reads return 0, or until a read fails.
 			while (ZoomState != 0 || FocusState != 0)
 			{
-				ReadMotorLocationState();
+				if (!ReadMotorLocationState()) break;
 				Thread.Sleep(50);
 			}
 
@@ -509,7 +508,7 @@ namespace IPK
 					// old, so the wait must use the value matching the board in use.
 					while (ZoomState != NewBoardMoveDoneState || FocusState != NewBoardMoveDoneState)
 					{
-						ReadMotorLocationState();
+						if (!ReadMotorLocationState()) break;
 						Thread.Sleep(50);
 					}
 				}
@@ -517,7 +516,7 @@ namespace IPK
 				{
 					while (ZoomState != OldBoardMoveDoneState || FocusState != OldBoardMoveDoneState)
 					{
-						ReadMotorLocationState();
+						if (!ReadMotorLocationState()) break;
 						Thread.Sleep(50);
 					}
 				}
@@ -614,11 +613,11 @@ namespace IPK
 			// Wait for finish moving
 			if (!SMMain.NewMotorizedBoard)
 			{
-				// A state of 0 or the board's move-done value both end the wait; any other state,
-				// including a negative one, keeps polling every 50 ms with no time limit.
+				// A state of 0 or the board's move-done value both end the wait, as does a failed
+				// read; any other state, including a negative one, keeps polling every 50 ms.
 				while ((ZoomState != 0 && ZoomState != OldBoardMoveDoneState) || (FocusState != 0 && FocusState != OldBoardMoveDoneState))
 				{
-					ReadMotorLocationState();
+					if (!ReadMotorLocationState()) break;
 					Thread.Sleep(50);
 				}
 			}
@@ -626,7 +625,7 @@ namespace IPK
 			{
 				while ((ZoomState != 0 && ZoomState != NewBoardMoveDoneState) || (FocusState != 0 && FocusState != NewBoardMoveDoneState))
 				{
-					ReadMotorLocationState();
+					if (!ReadMotorLocationState()) break;
 					Thread.Sleep(50);
 				}
 			}

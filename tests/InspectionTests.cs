@@ -260,13 +260,21 @@ namespace IPK.Tests
                         Assert.Equal("05PY", Encoding.ASCII.GetString(reply, 0, handler.GetStream().Read(reply, 0, 16)));
                         Assert.True(Ui.WaitFor(() => !SMIPK.m_bEntryMethod));
                     }
+                    Assert.Equal(1, DigitalInputOutput.GetOutput(VisionCommon.VisionIO.IPK.Ready.IO));
+                    Assert.Equal(2, Directory.GetFiles(passFolder).Length);
+                    Assert.Equal(passes + 2, SMIPK.PassCounter);
+                    // A manual pass under this customer's new image naming is named as a reinspection
+                    SMMain.CustomerCode = "GARRITOR";
+                    SMMain.IsNewImageNaming = SMIPK.IsManualPass = SMIPK.m_bIOProduction = SMIPK.m_bEntryMethod = true;
+                    handler.GetStream().Read(new byte[16], 0, 16);
+                    Assert.True(Ui.WaitFor(() => !SMIPK.m_bEntryMethod));
+                    Assert.EndsWith("_Reinspection", Module.Get<string>(form, "m_strStatus"));
                 }
-                Assert.Equal(1, DigitalInputOutput.GetOutput(VisionCommon.VisionIO.IPK.Ready.IO));
-                Assert.Equal(2, Directory.GetFiles(passFolder).Length);
-                Assert.Equal(passes + 2, SMIPK.PassCounter);
             }
             finally
             {
+                SMMain.CustomerCode = null;
+                SMMain.IsNewImageNaming = SMIPK.IsManualPass = false;
                 SMMain.IsProductionMode = SMMain.IsHandlerProduction = SMIPK.r_IsSavePassImage = false;
                 Module.Close(form);
             }

@@ -162,6 +162,11 @@ namespace IPK.Tests
                 RecipeFile.ReadVisionRecipeXML();
                 Assert.Equal(zoom, SMIPK.ZoomLocation);
                 Assert.Equal(zoom, lens.Read(0x12));
+                // Homing a lens whose reads fail ends
+                lens.Connected = false;
+                SMIPK.IsHomingDone = false;
+                SMIPK.IsStartHoming = true;
+                Assert.True(Ui.WaitFor(() => SMIPK.IsHomingDone));
             }
             finally
             {

@@ -2,6 +2,7 @@
 // Its registers answer as a lens that has made each move: per axis (zoom at 0x10, focus at 0x20)
 // writing the target (+0) moves the position (+2) there; the limit command (+3) moves to home (0)
 // or to the far limit (1); the status (+4) reads 0 after homing and the move-done state after a move.
+// A disconnected controller takes no command.
 namespace Navitar
 {
     public partial class Controller
@@ -20,6 +21,7 @@ namespace Navitar
 
         public void Write(byte register, int value)
         {
+            if (!Connected) return;
             int axis = register & 0xF0;
             switch (register & 0x0F)
             {
