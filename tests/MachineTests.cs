@@ -167,6 +167,7 @@ namespace IPK.Tests
                 SMIPK.IsHomingDone = false;
                 SMIPK.IsStartHoming = true;
                 Assert.True(Ui.WaitFor(() => SMIPK.IsHomingDone));
+                lens.Connected = true;
             }
             finally
             {
